@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class WayPoint : MonoBehaviour {
+	public Transform CamRef;
+	public int wpIndex;
+
+	void Start () {
+		// The first child must be the camera anchor; with no children GetChild throws.
+		CamRef = transform.GetChild(0);
+	}
+}
