@@ -18,6 +18,7 @@ public class TrainController : MonoBehaviour {
 	public bool	Breaking;
 	public static TrainController instance;
 	public Slider	AccelSlider;
+	public AccelLiver AccelLiver;
 	public CamView CurCamView;
 	public Transform[] CamPoses;
 	public int TotalTime = 1000;

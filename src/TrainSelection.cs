@@ -57,9 +57,9 @@ public class TrainSelection : MonoBehaviour {
 			BGSoundManager.instance.Sources[0].Stop();	
 		}
 
-		// Shows the unlock popup only once, the first time this screen opens with LevelsUnlocked
+		// Shows the unlock popup only once, the first time this screen opens with UnLockedLevels
 		// at exactly 3; the TrainsPopUp key stops it from showing again.
-		if(!PlayerPrefs.HasKey("TrainsPopUp") && PlayerPrefs.GetInt("LevelsUnlocked")== 3)
+		if(!PlayerPrefs.HasKey("TrainsPopUp") && PlayerPrefs.GetInt("UnLockedLevels")== 3)
 		{
 			UnlcokTrainsPopup.SetActive(true);
 			PlayerPrefs.SetInt("TrainsPopUp",1);
@@ -96,7 +96,7 @@ public class TrainSelection : MonoBehaviour {
 			SceneFader.instance.FadeIn(true);
 
 		
-		MoneyAvailText.text = PlayerPrefs.GetInt("TotalMoney").ToString();
+		MoneyAvailText.text = PlayerPrefs.GetInt("TotalScore").ToString();
 		
 		
 	}
@@ -138,10 +138,10 @@ public class TrainSelection : MonoBehaviour {
 		Debug.Log("Buy");
 		// Strictly greater, so a player holding exactly the price cannot buy: 500 coins against a
 		// 500 price opens the store.
-		if(PlayerPrefs.GetInt("TotalMoney") > TrainPrices[index - 1])
+		if(PlayerPrefs.GetInt("TotalScore") > TrainPrices[index - 1])
 		{
 			
-			PlayerPrefs.SetInt("TotalMoney",PlayerPrefs.GetInt("TotalMoney") -TrainPrices[index - 1] ) ;
+			PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore") -TrainPrices[index - 1] ) ;
 			PlayerPrefs.SetInt("TrainStatus" + index,1 ) ;
 			
 
@@ -268,7 +268,7 @@ public class TrainSelection : MonoBehaviour {
 		}
 		
 	
-		MoneyAvailText.text = PlayerPrefs.GetInt("TotalMoney").ToString();
+		MoneyAvailText.text = PlayerPrefs.GetInt("TotalScore").ToString();
 		
 	}
 	

@@ -39,8 +39,8 @@ public class TrainSelfControll : MonoBehaviour {
 	void Update ()
 	{
 
-		// Overwritten every frame with 50, so TrackTheSpeed always takes the 30 to 60 band.
-		CurSpeed = 50;
+		// The engine body's speed, in the units of MaxSpeed.
+		CurSpeed = engineRb.velocity.magnitude;
 
 	}
 

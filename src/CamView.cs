@@ -1,0 +1,5 @@
+public enum CamView {
+	cabinView,
+	FreeOrbit,
+	DriveView
+}

@@ -1,0 +1,5 @@
+public enum FailType {
+	Crashed,
+	TimeOut,
+	WrongStation
+}
