@@ -171,6 +171,7 @@ namespace UnityEngine.Hosting
 				for (int i = 0; i < items.Length; i++) a.SetValue(Parse(t.GetElementType(), items[i]), i);
 				return a;
 			}
+			if (!typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject)) return Blank(t, text, null);
 			GameObject go = Find(text) ?? throw new ArgumentException("no object " + text);
 			if (t.IsInstanceOfType(go)) return go;
 			return go.GetComponent(t) ?? throw new ArgumentException("no " + t.Name + " on " + text);
