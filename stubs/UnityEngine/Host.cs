@@ -158,10 +158,10 @@ namespace UnityEngine.Hosting
 			if (t == typeof(string)) return text;
 			if (t == typeof(bool)) return bool.Parse(text);
 			if (t.IsEnum) return Enum.Parse(t, text);
-			if (t == typeof(Vector3))
+			if (t == typeof(Vector3) || t == typeof(Vector2))
 			{
 				float[] v = text.Split(',').Select(x => float.Parse(x, Inv)).ToArray();
-				return new Vector3(v[0], v[1], v[2]);
+				return t == typeof(Vector2) ? (object)new Vector2(v[0], v[1]) : new Vector3(v[0], v[1], v[2]);
 			}
 			if (t.IsPrimitive) return Convert.ChangeType(text, t, Inv);
 			if (t.IsArray)
@@ -171,6 +171,7 @@ namespace UnityEngine.Hosting
 				for (int i = 0; i < items.Length; i++) a.SetValue(Parse(t.GetElementType(), items[i]), i);
 				return a;
 			}
+			if (!typeof(Object).IsAssignableFrom(t)) throw new ArgumentException("cannot set a " + t.Name);
 			if (!typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject)) return Blank(t, text, null);
 			GameObject go = Find(text) ?? throw new ArgumentException("no object " + text);
 			if (t.IsInstanceOfType(go)) return go;

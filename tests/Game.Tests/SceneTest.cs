@@ -29,6 +29,8 @@ public abstract class SceneTest
 	protected static T Get<T>(string path) where T : Component => Host.Find(path).GetComponent<T>();
 	protected static bool Printed(string line) => Host.Output.Contains(line);
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+	protected static void Near(Vector3 expected, Vector3 actual) =>
+		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
 	protected static string LastLine => Host.Output.LastOrDefault();
 	protected static string LastLoad => Host.Output.LastOrDefault(l => l.StartsWith("LoadLevel "));
 }
