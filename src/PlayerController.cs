@@ -15,7 +15,7 @@ public class PlayerController : MonoBehaviour {
 	public int PunchStep = 10;
 	public float ThrowForce = 20.0f;
 	public float HitTime = 0.6f;
-	public GameObject LiftedObj;
+	GameObject LiftedObj;
 	Animator anim;
 	int punch;
 	int kick;
