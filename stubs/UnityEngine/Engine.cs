@@ -256,7 +256,7 @@ namespace UnityEngine
 			Doomed.Clear();
 
 			foreach (AsyncOperation op in Loads.ToArray())
-				if (op.allowSceneActivation) { Loads.Remove(op); op.isDone = true; LoadScene(op.scene); }
+				if (op.allowSceneActivation) { Loads.Remove(op); LoadScene(op.scene); }
 
 			if (PendingScene != null)
 			{

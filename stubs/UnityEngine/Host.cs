@@ -185,14 +185,6 @@ namespace UnityEngine.Hosting
 			for (int i = 0; i < frames; i++) Engine.Frame(FrameTime);
 		}
 
-		/// <summary>Runs one frame.</summary>
-		public static void Frame() => Engine.Frame(FrameTime);
-
-		public static void SetActive(GameObject go, bool value)
-		{
-			go.SetActive(value);
-		}
-
 		// ---- input for the next frame ----
 
 		public static void Key(KeyCode key) => Input.Keys.Add(key);

@@ -33,7 +33,6 @@ namespace UnityEngine
 	{
 		internal string scene;
 		public bool allowSceneActivation = true;
-		public bool isDone { get; internal set; }
 	}
 
 	public static class Application

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Hosting;
 using UnityEngine.UI;
 using Xunit;
 
@@ -103,13 +104,11 @@ public class FightTests : SceneTest
 		Run("click Hud ButtonActions PauseClose");
 		Assert.Equal(1, Time.timeScale);
 		Run("click Hud ButtonActions PauseMoreGames", "click Hud ButtonActions PauseRetry");
-		Assert.True(Host_Opened());
+		Assert.Contains(Host.Output, line => line.StartsWith("OpenURL market://"));
 		Assert.Equal("LoadLevel Level4", LastLoad);
 		Run("click Hud ButtonActions PauseHome");
 		Assert.Equal("LoadLevel MenuNew", LastLoad);
 	}
-
-	static bool Host_Opened() => UnityEngine.Hosting.Host.Output.Any(l => l.StartsWith("OpenURL market://"));
 
 	[Fact]
 	public void AnEnemyInRangeRunsAtThePlayerAndItsAttacksLand()
@@ -139,7 +138,7 @@ public class FightTests : SceneTest
 		Run("enter Enemy Player/Hand");
 		Assert.Equal(2, Get<EnemyController>("Enemy").HealthOfTheEnemy);
 		Assert.StartsWith("HitResponce", new[] { 1, 2, 3 }.Select(i => "HitResponce" + i).First(s => Get<Animator>("Enemy").GetCurrentAnimatorStateInfo(0).IsName(s)));
-		Assert.Contains(UnityEngine.Hosting.Host.Output, l => l.StartsWith("Play NewPunchSounds"));
+		Assert.Contains(Host.Output, line => line.StartsWith("Play NewPunchSounds"));
 		Run("wait 0.9");
 		Fighter.KickFunction();
 		Run("enter Enemy Player/Leg");
@@ -175,7 +174,7 @@ public class FightTests : SceneTest
 			"field Foe.EnemyController1.PlayerAnimator Player", "field Foe.EnemyController1.HealthOfTheEnemy 1", "new Player/Fist", "tag Player/Fist Hands", "wait 0.1");
 		Fighter.PunchFunction();
 		Run("enter Foe Player/Fist", "wait 0.1");
-		Assert.Equal(0, Get<Animator>("Foe") == null ? 0 : 1 - Get<Animator>("Foe").GetInteger("DeadValue"));
+		Assert.Equal(1, Get<Animator>("Foe").GetInteger("DeadValue"));
 		Assert.Null(Get<EnemyController1>("Foe"));
 	}
 
