@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Hosting;
 
@@ -43,7 +45,8 @@ public static class Commands
 		int hash = line.IndexOf('#');
 		string text = (hash >= 0 ? line.Substring(0, hash) : line).Trim();
 		if (text.Length == 0) return;
-		string[] w = text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		// A name with spaces is written in double quotes: new "Cube (2)".
+		string[] w = Regex.Matches(text, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
 		switch (w[0])
 		{
 			case "scene": Host.Scene = w[1]; break;

@@ -10,8 +10,7 @@ public class FightTests : SceneTest
 	static void Arena(params string[] more)
 	{
 		Run("set SoundBool 1", Sound, "new Player PlayerController Animator", "new Player/Hand", "tag Player/Hand Hand", "new Player/Leg", "tag Player/Leg Leg",
-			"new Player/Reach CheckingWhichObjToLift", "new Cube");
-		new GameObject("Cube (2)");
+			"new Player/Reach CheckingWhichObjToLift", "new Cube", "new \"Cube (2)\"");
 		Run(more);
 	}
 
