@@ -141,7 +141,6 @@ namespace UnityEngine
 		/// <summary>Runs one frame of the given length in real seconds.</summary>
 		internal static void Frame(float seconds)
 		{
-			WakeAll();
 			FrameCount++;
 			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
