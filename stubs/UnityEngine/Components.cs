@@ -78,9 +78,11 @@ namespace UnityEngine
 
 	public class Mesh : Object
 	{
-		public Vector3[] vertices = new Vector3[0];
+		Vector3[] points = new Vector3[0];
+		// As in the engine, a copy goes out and a copy is kept.
+		public Vector3[] vertices { get => (Vector3[])points.Clone(); set => points = (Vector3[])value.Clone(); }
 		public int[] triangles = new int[0];
-		public int vertexCount => vertices.Length;
+		public int vertexCount => points.Length;
 		public void RecalculateNormals() { }
 		public void RecalculateBounds() { }
 	}

@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics: colliders, a Rigidbody that moves by its velocity, and raycasts
-// that hit whatever the host put under the mouse.
+// that hit whatever the host put under the mouse, if it is active in the hierarchy.
 using System;
 
 namespace UnityEngine
@@ -98,6 +98,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			GameObject go = Input.UnderMouse;
+			if (go && !go.activeInHierarchy) go = null;
 			hit = go ? new RaycastHit { collider = Hosting.Host.ColliderOf(go), point = go.transform.position } : default;
 			return go;
 		}
@@ -108,7 +109,7 @@ namespace UnityEngine
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
 			GameObject go = Input.UnderMouse;
-			if (!go) return default;
+			if (!go || !go.activeInHierarchy) return default;
 			return new RaycastHit2D { collider = go.GetComponent<Collider2D>() ?? go.AddComponent<Collider2D>() };
 		}
 	}

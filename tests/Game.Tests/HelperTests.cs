@@ -183,6 +183,12 @@ public class HelperTests : SceneTest
 		Vector3[] v = Get<MeshFilter>("Van/Body").mesh.vertices;
 		Assert.InRange(v[0].z, -0.13f, -0.11f);
 		Assert.Equal(new Vector3(5, 0, 0), v[1]);
+		for (int hit = 0; hit < 5; hit++)
+		{
+			Obj("Rock").transform.position = Get<MeshFilter>("Van/Body").mesh.vertices[0] + new Vector3(0, 0, 0.2f);
+			Run("collide Van Rock");
+		}
+		Assert.Equal(0.5f, Get<MeshFilter>("Van/Body").mesh.vertices[0].magnitude, 3);
 	}
 
 	[Fact]

@@ -21,9 +21,12 @@ public class LevelFlowTests : SceneTest
 	[Fact]
 	public void LevelSelectionShowsOnlyUnlockedLevelsAndBackGoesToCharacterSelection()
 	{
-		Run("set UnLockedLevels 3", Sound, "new Cam Camera", "new Sel LevelSelection", "wait 0.1");
+		Run("set UnLockedLevels 3", Sound, "new Cam Camera", "new Sel LevelSelection", "new Level4", "active Level4 false", "wait 0.1");
 		Assert.False(Active("Sel/LockedLevels2"));
 		Assert.True(Active("Sel/LockedLevels3"));
+		Run("mouse up 5 5 Level4", "wait 1");
+		Assert.Null(LastLoad);
+		Assert.Equal(0, Pref("ClickedLevel"));
 		Run("click Sel ButtonActions BackBtn");
 		Assert.Equal("LoadLevel CharSel", LastLoad);
 	}
