@@ -26,16 +26,15 @@ public static class Commands
 
 	static GameObject Object(string path) => Host.Find(path) ?? throw new ArgumentException("no object " + path);
 
-	static string Rest(string line, int words)
+	// A name with spaces is written in double quotes: new "Cube (2)".
+	static readonly Regex Word = new Regex("\"[^\"]*\"|\\S+");
+
+	/// <summary>The text from word WORDS on; a value that is one quoted word loses its quotes.</summary>
+	static string Rest(string text, int words)
 	{
-		string rest = line.Trim();
-		for (int i = 0; i < words; i++)
-		{
-			int space = rest.IndexOfAny(new[] { ' ', '\t' });
-			if (space < 0) throw new ArgumentException("missing value");
-			rest = rest.Substring(space).TrimStart();
-		}
-		return rest;
+		Match[] w = Word.Matches(text).ToArray();
+		if (w.Length <= words) throw new ArgumentException("missing value");
+		return w.Length == words + 1 ? w[words].Value.Trim('"') : text.Substring(w[words].Index);
 	}
 
 	static float Number(string text) => float.Parse(text, Inv);
@@ -45,8 +44,7 @@ public static class Commands
 		int hash = line.IndexOf('#');
 		string text = (hash >= 0 ? line.Substring(0, hash) : line).Trim();
 		if (text.Length == 0) return;
-		// A name with spaces is written in double quotes: new "Cube (2)".
-		string[] w = Regex.Matches(text, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
+		string[] w = Word.Matches(text).Select(m => m.Value.Trim('"')).ToArray();
 		switch (w[0])
 		{
 			case "scene": Host.Scene = w[1]; break;

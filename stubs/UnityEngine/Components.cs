@@ -32,7 +32,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object { }
 
-	public static class AudioListener
+	public class AudioListener : Behaviour
 	{
 		public static float volume = 1;
 	}

@@ -156,6 +156,7 @@ namespace UnityEngine.Hosting
 		static object Parse(Type t, string text)
 		{
 			if (t == typeof(string)) return text;
+			if (text == "null" && !t.IsValueType) return null;
 			if (t == typeof(bool)) return bool.Parse(text);
 			if (t.IsEnum) return Enum.Parse(t, text);
 			if (t == typeof(Vector3) || t == typeof(Vector2))
@@ -274,15 +275,17 @@ namespace UnityEngine.Hosting
 			{
 				Type t = c.GetType();
 				bool engine = t.Assembly == typeof(GameObject).Assembly;
-				foreach (MemberInfo m in t.GetMembers(BindingFlags.Instance | BindingFlags.Public))
+				foreach (MemberInfo m in t.GetMembers(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public))
 				{
 					if (engine && (m.DeclaringType == typeof(Component) || m.DeclaringType == typeof(Behaviour) || m.DeclaringType == typeof(Object))) continue;
 					object value;
 					if (m is FieldInfo f) value = f.GetValue(c);
-					else if (engine && m is PropertyInfo p && p.GetIndexParameters().Length == 0 && p.CanRead) value = p.GetValue(c);
+					else if (engine && m is PropertyInfo p && p.GetIndexParameters().Length == 0 && p.CanRead && !p.GetMethod.IsStatic) value = p.GetValue(c);
 					else continue;
 					sb.Append('\n').Append("  ").Append(t.Name).Append('.').Append(m.Name).Append(" = ").Append(Format(value));
 				}
+				if (c is Animator a)
+					foreach (var p in a.parameters) sb.Append("\n  Animator.").Append(p.Key).Append(" = ").Append(Format(p.Value));
 			}
 			return sb.ToString();
 		}
