@@ -4,8 +4,9 @@ using UnityEngine;
 /// The fighter on "Player". Punches and kicks step through their animation states and set
 /// PlayerAttacking to 1 for MoveTime seconds; punches fill PunchValue toward 100 for the super
 /// power. An object in reach of CheckingWhichObjToLift can be lifted to LiftToObj and thrown.
-/// Reads IsJump (a jump request) and CanAttack (an enemy's attack landing every HitTime seconds
-/// for the enemy's stamina in health).
+/// Reads IsJump (a jump request) and CanAttack (an enemy's attack landing every HitTime seconds:
+/// the nearest attacking enemy's stamina in health, or StaminaOfEnemyController1 for that kind).
+/// Walks at WalkSpeed along the joystick's NewTouch.InputVector, facing where it goes.
 /// </summary>
 public class PlayerController : MonoBehaviour {
 
@@ -15,6 +16,9 @@ public class PlayerController : MonoBehaviour {
 	public int PunchStep = 10;
 	public float ThrowForce = 20.0f;
 	public float HitTime = 0.6f;
+	public float StaminaOfEnemyController1 = 1.0f;
+	public float WalkSpeed = 4.0f;
+	bool walking;
 	GameObject LiftedObj;
 	Animator anim;
 	int punch;
@@ -32,10 +36,38 @@ public class PlayerController : MonoBehaviour {
 			anim.CrossFade("Jump", 0.1f);
 			PlayerPrefs.SetInt("IsJump", 0);
 		}
-		if(PlayerPrefs.GetInt("CanAttack") == 1 && Time.time >= nextHit && EnemyController.Instance){
-			nextHit = Time.time + HitTime;
-			HealthOfThePlayer = Mathf.Clamp(HealthOfThePlayer - EnemyController.Instance.StaminaOfTheEnemy, 0, 100);
+		if(PlayerPrefs.GetInt("CanAttack") == 1 && Time.time >= nextHit){
+			Component attacker = null;
+			float cost = 0;
+			foreach(EnemyController enemy in FindObjectsOfType<EnemyController>())
+				if((enemy.PunchAttack || enemy.KickAttack) && Nearer(enemy, attacker)){
+					attacker = enemy;
+					cost = enemy.StaminaOfTheEnemy;
+				}
+			foreach(EnemyController1 enemy in FindObjectsOfType<EnemyController1>())
+				if((enemy.PunchAttack || enemy.KickAttack) && Nearer(enemy, attacker)){
+					attacker = enemy;
+					cost = StaminaOfEnemyController1;
+				}
+			if(attacker){
+				nextHit = Time.time + HitTime;
+				HealthOfThePlayer = Mathf.Clamp(HealthOfThePlayer - cost, 0, 100);
+			}
 		}
+		if(NewTouch.InputVector != Vector3.zero){
+			transform.position += NewTouch.InputVector * WalkSpeed * Time.deltaTime;
+			transform.rotation = Quaternion.LookRotation(NewTouch.InputVector);
+			if(!walking)
+				anim.CrossFade("Run", 0.1f);
+			walking = true;
+		} else if(walking){
+			walking = false;
+			anim.CrossFade("Idle", 0.1f);
+		}
+	}
+
+	bool Nearer (Component enemy, Component than) {
+		return !than || Vector3.Distance(transform.position, enemy.transform.position) < Vector3.Distance(transform.position, than.transform.position);
 	}
 
 	void Attack (string state) {

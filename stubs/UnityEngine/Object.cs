@@ -29,6 +29,8 @@ namespace UnityEngine
 			if (go) go.transform.root.gameObject.keep = true;
 		}
 
+		public static T[] FindObjectsOfType<T>() where T : Object =>
+			Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 	}

@@ -113,8 +113,10 @@ public class FightTests : SceneTest
 	public void AnEnemyInRangeRunsAtThePlayerAndItsAttacksLand()
 	{
 		Arena(Enemy("Enemy").Concat(new[] { "field Enemy.EnemyController.PlayerWithInRange true", "field Enemy.EnemyController.TimeForEnemyPunchAttck 3",
-			"field Enemy.EnemyController.StaminaOfTheEnemy 2", "field Enemy.EnemyController.RandomNumForPunchOrKick 0" }).ToArray());
+			"field Enemy.EnemyController.StaminaOfTheEnemy 4", "field Enemy.EnemyController.RandomNumForPunchOrKick 0" })
+			.Concat(Enemy("Idle1")).Concat(Enemy("Idle2")).Concat(new[] { "field Idle1.EnemyController.StaminaOfTheEnemy 2", "field Idle2.EnemyController.StaminaOfTheEnemy 1" }).ToArray());
 		Obj("Enemy").transform.position = new Vector3(0, 0, 5);
+		Obj("Idle1").transform.position = Obj("Idle2").transform.position = new Vector3(0, 0, 40);
 		Run("wait 0.5");
 		Assert.Equal(1, Get<Animator>("Enemy").GetInteger("RunValue"));
 		Assert.True(Obj("Enemy").transform.position.z < 5);
@@ -124,6 +126,7 @@ public class FightTests : SceneTest
 		Assert.True(Get<EnemyController>("Enemy").PunchAttack);
 		Assert.Contains(Enumerable.Range(0, 6), i => Get<Animator>("Enemy").GetCurrentAnimatorStateInfo(0).IsName("Punch" + i));
 		Assert.True(Fighter.HealthOfThePlayer < 100);
+		Assert.Equal(0, (100 - Fighter.HealthOfThePlayer) % 4);
 	}
 
 	[Fact]
@@ -175,6 +178,30 @@ public class FightTests : SceneTest
 		Run("enter Foe Player/Fist", "wait 0.1");
 		Assert.Equal(1, Get<Animator>("Foe").GetInteger("DeadValue"));
 		Assert.Null(Get<EnemyController1>("Foe"));
+	}
+
+	[Fact]
+	public void TheOtherEnemyKindsAttackCostsThePlayerHealth()
+	{
+		Arena("new Foe EnemyController1 Animator Rigidbody NavMeshAgent", "field Foe.EnemyController1.navmesh Foe", "field Foe.EnemyController1.Player Player",
+			"field Foe.EnemyController1.PlayerAnimator Player", "field Foe.EnemyController1.HealthOfTheEnemy 10",
+			"field Player.PlayerController.StaminaOfEnemyController1 3", "wait 0.1",
+			"field Foe.EnemyController1.PunchAttack true", "set CanAttack 1", "wait 0.1");
+		Assert.Equal(97, Fighter.HealthOfThePlayer);
+	}
+
+	[Fact]
+	public void TheJoystickWalksThePlayerAndTurnsItUntilReleased()
+	{
+		Arena("new Stick/Knob Image", "new Stick NewTouch Image", "wait 0.1", "pointer Stick drag 50 100");
+		Vector3 along = NewTouch.InputVector;
+		Run("wait 0.5");
+		Near(along * Fighter.WalkSpeed * 0.5f, Obj("Player").transform.position);
+		Near(along.normalized, Obj("Player").transform.forward);
+		Assert.True(PlayerAnim.GetCurrentAnimatorStateInfo(0).IsName("Run"));
+		Run("pointer Stick up 0 0", "wait 0.5");
+		Near(along * Fighter.WalkSpeed * 0.5f, Obj("Player").transform.position);
+		Assert.True(PlayerAnim.GetCurrentAnimatorStateInfo(0).IsName("Idle"));
 	}
 
 	[Fact]
