@@ -95,10 +95,12 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		/// <summary>What the host put under the mouse, if it is active in the hierarchy: a ray misses a hidden object.</summary>
+		internal static GameObject UnderMouse() => Input.UnderMouse && Input.UnderMouse.activeInHierarchy ? Input.UnderMouse : null;
+
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
-			GameObject go = Input.UnderMouse;
-			if (go && !go.activeInHierarchy) go = null;
+			GameObject go = UnderMouse();
 			hit = go ? new RaycastHit { collider = Hosting.Host.ColliderOf(go), point = go.transform.position } : default;
 			return go;
 		}
@@ -108,8 +110,8 @@ namespace UnityEngine
 	{
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
-			GameObject go = Input.UnderMouse;
-			if (!go || !go.activeInHierarchy) return default;
+			GameObject go = Physics.UnderMouse();
+			if (!go) return default;
 			return new RaycastHit2D { collider = go.GetComponent<Collider2D>() ?? go.AddComponent<Collider2D>() };
 		}
 	}
