@@ -111,7 +111,6 @@ public class CarScriptForDertroyotherObj : MonoBehaviour {
 			TempForStorinCol.gameObject.GetComponent<Animator> ().CrossFade ("FallDown1", 0.25f);
 			TempForStorinCol.gameObject.GetComponent<EnemyController> ().HealthOfTheEnemy = TempForStorinCol.gameObject.GetComponent<EnemyController> ().HealthOfTheEnemy - 100;
 
-			Destroy (this);
 			Invoke ("FreezeRigidBody", 0.5f);
 		}
 

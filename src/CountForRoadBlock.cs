@@ -18,9 +18,8 @@ public class CountForRoadBlock : MonoBehaviour
 
 	private void Update()
 	{
-		// Exactly six blocked cars complete the task; a seventh leaves the count at 7 and this
-		// stops firing.
-		if (this.CountForRBlock == 6)
+		// Six or more blocked cars complete the task, so two cars counted in one frame still do.
+		if (this.CountForRBlock >= 6)
 		{
 			PlayerPrefs.SetInt("CanAttackPlayer", 1);
 			GameObject gameObject = GameObject.Find("GameManager");

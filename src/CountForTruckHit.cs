@@ -170,7 +170,7 @@ public class CountForTruckHit : MonoBehaviour
 			{
 				GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("Explosion"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
 				gameObject5.transform.parent = this.Truck.transform;
-				this.Truck.gameObject.SetActive(false);
+				base.Invoke("MakeTruckFalse", 1.5f);
 				if (this.KeyObject && this.TempBoolForkey1)
 				{
 					this.KeyObject.gameObject.SetActive(true);

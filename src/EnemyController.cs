@@ -48,6 +48,7 @@ public class EnemyController : MonoBehaviour {
 	public bool IsPlayerDead;
 	public int TimeToMakePlayerRangeTrue;
 	public float StaminaOfTheEnemy;
+	public bool SuperPowerHitTaken;
 	public bool IntroLevel;
 	public int EnemyAttacked;
 	public int ThePlayerISAttacked;
@@ -166,14 +167,19 @@ public class EnemyController : MonoBehaviour {
 			PlayerAnimator = GameObject.Find ("Player").GetComponent<Animator> ();
 		}
 		if (PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("SuperPower")) {
-			if (DistanceBtPlayer < 8f) 
+			if (DistanceBtPlayer < 8f && !SuperPowerHitTaken)
 			{
+				// A chasing enemy takes up the chase again after TimeToMakePlayerRangeTrue
+				// seconds, as after any other hit.
+				if (PlayerWithInRange)
+				{
+					Invoke ("MakePlayerWithinrangeTrue", TimeToMakePlayerRangeTrue);
+				}
 				PlayerWithInRange = false;
 				navmesh.Stop ();
 				// A super-power hit costs fifty times the player's stamina; with stamina 2 the
-				// enemy loses 100 health. Because this runs every frame while the player's state
-				// is "SuperPower" and the enemy is within 8 units, the loss repeats on each of
-				// those frames.
+				// enemy loses 100 health. SuperPowerHitTaken makes it land once per super power.
+				SuperPowerHitTaken = true;
 				HealthOfTheEnemy = HealthOfTheEnemy - (Player.gameObject.GetComponent<PlayerController> ().StaminaOfThePlayer * 50f);
 				// Random.Range with ints excludes the upper bound, so this picks 1, 2 or 3 to
 				// match FallDown1 to FallDown3.
@@ -187,6 +193,10 @@ public class EnemyController : MonoBehaviour {
 				// second later.
 				Invoke("FreezeRigidBody", 0.5f);
 			}
+		}
+		else
+		{
+			SuperPowerHitTaken = false;
 		}
 		// While a fall animation plays, the first three hit colliders are switched off so the
 		// enemy cannot be hit on the ground; they are switched back on every frame otherwise.
@@ -315,15 +325,16 @@ public class EnemyController : MonoBehaviour {
 							TempToWait = false;
 						}
 					}
+					TempBoolForPlayerClose1 = false;
 				}
-				TempBoolForPlayerClose1 = false;
 			}
 		}
 		// When the player starts attacking, the delayed idle attack is cancelled so the enemy does
-		// not strike mid-exchange.
-		if (PlayerPrefs.GetInt ("PlayerAttacking") == 1)
+		// not strike mid-exchange, and the close-range decision is opened again for later.
+		if (PlayerPrefs.GetInt ("PlayerAttacking") == 1 && IsInvoking ("CountForPlayerClose1"))
 		{
 			CancelInvoke ("CountForPlayerClose1");
+			TempBoolForPlayerClose1 = true;
 		}
 		if (DistanceBtPlayer > 1f)
 		{
@@ -339,7 +350,7 @@ public class EnemyController : MonoBehaviour {
 		}
 		if (PlayerWithInRange)
 		{
-			if (TempBoolForPLayerInRange)
+			if (TempBoolForPLayerInRange && !IsPlayerDead)
 			{
 				Invoke ("MakeEnemyToPlayer", 0.1f);
 			}
@@ -595,8 +606,7 @@ public class EnemyController : MonoBehaviour {
 				// during the hit-reaction cooldown.
 				HealthOfTheEnemy = HealthOfTheEnemy - (Player.gameObject.GetComponent<PlayerController> ().StaminaOfThePlayer);
 				// The counter is compared with MaxHitsTaken; with MaxHitsTaken 3 the enemy answers
-				// on the fourth hit. Both branches lead to AttackThePlayer, and a roll equal to
-				// RandmNoOfAtckHands calls neither.
+				// on the fourth hit. Both branches lead to AttackThePlayer.
 				if (CountForNoOfHits > MaxHitsTaken)
 				{
 					
@@ -609,7 +619,7 @@ public class EnemyController : MonoBehaviour {
 							// TempBoolForResponce is cleared here and set again by
 							// MakeTempBoolTrue.
 							int RandomAttackOrRun = UnityEngine.Random.Range (1, 10);
-							if (RandomAttackOrRun < RandmNoOfAtckHands)
+							if (RandomAttackOrRun <= RandmNoOfAtckHands)
 							{
 								AttackThePlayer ();
 							}
@@ -669,7 +679,7 @@ public class EnemyController : MonoBehaviour {
 						if (!IntroLevel)
 						{
 							int RandomAttackOrRun = UnityEngine.Random.Range (1, 10);
-							if (RandomAttackOrRun < RandmNoOfAtckLegs)
+							if (RandomAttackOrRun <= RandmNoOfAtckLegs)
 							{
 								AttackThePlayer ();
 							}

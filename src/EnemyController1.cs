@@ -178,7 +178,7 @@ public class EnemyController1 : MonoBehaviour {
 		if (HealthOfTheEnemy <= 0) {
 			IsPlayerDead = true ;
 			m_Animator.SetInteger("DeadValue",1);
-			Invoke ("StopNavMesh",0.1f);
+			StopNavMesh ();
 			Destroy(this);
 			Destroy (GetComponent<Rigidbody>());
 			Destroy (GetComponent<UnityEngine.AI.NavMeshAgent>());
@@ -220,9 +220,10 @@ public class EnemyController1 : MonoBehaviour {
 		}
 
 		// A player attack cancels the pending idle roll, which leaves the response to the hit
-		// reactions in OnTriggerEnter.
-		if (PlayerPrefs.GetInt ("PlayerAttacking") == 1) {
+		// reactions in OnTriggerEnter; the contact check is opened again for later.
+		if (PlayerPrefs.GetInt ("PlayerAttacking") == 1 && IsInvoking ("CountForPlayerClose1")) {
 			CancelInvoke("CountForPlayerClose1");
+			TempBoolForPlayerClose1 = true;
 		}
 
 		// EnemyAttacked is 1 while the player is out of reach and is cleared on contact. The hit
@@ -439,14 +440,14 @@ public class EnemyController1 : MonoBehaviour {
 				CountForNoOfHits += 1;
 
 				HealthOfTheEnemy = HealthOfTheEnemy - Player.gameObject.GetComponent<PlayerController>().StaminaOfThePlayer;
-				// One 1-9 roll decides between a counter-attack below RandmNoOfAtckHands and a
+				// One 1-9 roll decides between a counter-attack up to RandmNoOfAtckHands and a
 				// retreat above it. TempBoolForResponce then blocks further responses until
 				// MakeTempBoolTrue runs.
 				if(CountForNoOfHits > MaxHitsTaken && TempBoolForResponce)
 				{
 					 Debug.Log("EnemyAttacks");
 					int AttackOrRun = Random.Range (1,10);
-					if(AttackOrRun < RandmNoOfAtckHands)
+					if(AttackOrRun <= RandmNoOfAtckHands)
 					{
 						AttackThePlayer();
 					}
@@ -476,7 +477,7 @@ public class EnemyController1 : MonoBehaviour {
 				if(TempBoolForHit)
 				{
 					int RandomForNormalAndSuperfall = Random.Range (1,10);
-					if(RandomForNormalAndSuperfall < RandmNoOfAtckLegs)
+					if(RandomForNormalAndSuperfall <= RandmNoOfAtckLegs)
 					{
 						PlayerPrefs.SetInt("NormalFall",0);
 						m_Animator.CrossFade ("HitResponce"+HitValueForLegs,0.25f);
@@ -511,7 +512,7 @@ public class EnemyController1 : MonoBehaviour {
 				{
 					Debug.Log("EnemyAttacks");
 					int AttackOrRun = Random.Range (1,10);
-					if(AttackOrRun < RandmNoOfAtckLegs)
+					if(AttackOrRun <= RandmNoOfAtckLegs)
 					{
 						AttackThePlayer();
 					}

@@ -173,6 +173,8 @@ public class TaskManager : MonoBehaviour
 			else if(HealthObj && HealthObj.gameObject.activeInHierarchy)
 			{
 				Time.timeScale=1;
+				MakeAllVisible();
+				BlackImg.gameObject.SetActive(false);
 				HealthObj.gameObject.SetActive(false);
 				Invoke("MakePauseTrue",0.2f);
 			}

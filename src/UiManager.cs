@@ -38,8 +38,9 @@ public class UiManager : MonoBehaviour {
 	void Update () {
 
 		// Health is read on a 0–100 scale, so a health of 75 gives a fill of 0.75.
-		HealthOfPlayer.gameObject.GetComponent<Image>().fillAmount = PlayerObj.gameObject.GetComponent<PlayerController>().
-			HealthOfThePlayer * 0.01f;
+		if (PlayerObj)
+			HealthOfPlayer.gameObject.GetComponent<Image>().fillAmount = PlayerObj.gameObject.GetComponent<PlayerController>().
+				HealthOfThePlayer * 0.01f;
 
 		if (PlayerPrefs.GetInt("CanLift") ==1) 
 		{
@@ -95,13 +96,14 @@ public class UiManager : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// The freeze happens here, 0.5 s after the panel opens. Invoke runs on scaled time, so it
-	/// still fires because timeScale is 1 when it is scheduled.
+	/// The freeze happens here, 0.5 s after the panel opens, if it is still open. Invoke runs on
+	/// scaled time, so it still fires because timeScale is 1 when it is scheduled.
 	/// </summary>
 	void MakePauseBoolTrue()
 	{
 		TempBoolForpause = true;
-		Time.timeScale = 0;
+		if (PauseObj.activeInHierarchy)
+			Time.timeScale = 0;
 	}
 	void MakePauseBoolTrue1()
 	{

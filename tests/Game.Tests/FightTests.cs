@@ -81,6 +81,14 @@ public class FightTests : SceneTest
 	}
 
 	[Fact]
+	public void TheHudFindsAPlayerThatComesLater()
+	{
+		Run("new Hud UiManager", "new Hud/HealthOfPlayer Image", "wait 0.1", "new Player PlayerController Animator",
+			"field Player.PlayerController.HealthOfThePlayer 50", "wait 0.1");
+		Assert.Equal(0.5f, Get<Image>("Hud/HealthOfPlayer").fillAmount, 3);
+	}
+
+	[Fact]
 	public void EscapeOpensThePausePanelOnlyOnceAllowedAndClosesItAgain()
 	{
 		Arena("new Hud UiManager", "new Hud/HealthOfPlayer Image", "active Hud/PauseObj false", "wait 0.1", "key Escape", "wait 0.1");
@@ -114,12 +122,16 @@ public class FightTests : SceneTest
 	{
 		Arena(Enemy("Enemy").Concat(new[] { "field Enemy.EnemyController.PlayerWithInRange true", "field Enemy.EnemyController.TimeForEnemyPunchAttck 3",
 			"field Enemy.EnemyController.StaminaOfTheEnemy 4", "field Enemy.EnemyController.RandomNumForPunchOrKick 0" })
-			.Concat(Enemy("Idle1")).Concat(Enemy("Idle2")).Concat(new[] { "field Idle1.EnemyController.StaminaOfTheEnemy 2", "field Idle2.EnemyController.StaminaOfTheEnemy 1" }).ToArray());
+			.Concat(Enemy("Idle1")).Concat(Enemy("Idle2")).Concat(new[] { "field Idle1.EnemyController.StaminaOfTheEnemy 2", "field Idle2.EnemyController.StaminaOfTheEnemy 1" })
+			.Concat(Enemy("Dead", 0)).Concat(new[] { "field Dead.EnemyController.PlayerWithInRange true" }).ToArray());
 		Obj("Enemy").transform.position = new Vector3(0, 0, 5);
 		Obj("Idle1").transform.position = Obj("Idle2").transform.position = new Vector3(0, 0, 40);
+		Obj("Dead").transform.position = new Vector3(0, 0, -10);
 		Run("wait 0.5");
 		Assert.Equal(1, Get<Animator>("Enemy").GetInteger("RunValue"));
 		Assert.True(Obj("Enemy").transform.position.z < 5);
+		Assert.Equal(2, Get<Animator>("Dead").GetInteger("RunValue"));
+		Assert.Equal(-10, Obj("Dead").transform.position.z, 2);
 		Run("wait 2");
 		Assert.InRange(Obj("Enemy").transform.position.z, 0, 1.1f);
 		Assert.Equal(1, Pref("CanAttack"));
@@ -157,16 +169,20 @@ public class FightTests : SceneTest
 	}
 
 	[Fact]
-	public void TheSuperPowerCostsOnlyEnemiesWithinEightUnits()
+	public void TheSuperPowerCostsOnlyEnemiesWithinEightUnitsOnceAndTheChaseResumes()
 	{
-		Arena(Enemy("Near", 1000).Concat(Enemy("Far", 1000)).ToArray());
+		Arena(Enemy("Near", 1000).Concat(Enemy("Far", 1000)).Concat(new[] { "field Player.PlayerController.StaminaOfThePlayer 2",
+			"field Near.EnemyController.PlayerWithInRange true", "field Near.EnemyController.TimeToMakePlayerRangeTrue 1" }).ToArray());
 		Obj("Near").transform.position = new Vector3(0, 0, 5);
 		Obj("Far").transform.position = new Vector3(0, 0, 20);
 		Run("wait 0.1");
 		Fighter.SuperPowerFunction();
 		Run("wait 0.1");
-		Assert.True(Get<EnemyController>("Near").HealthOfTheEnemy < 1000);
+		Assert.Equal(900, Get<EnemyController>("Near").HealthOfTheEnemy);
 		Assert.Equal(1000, Get<EnemyController>("Far").HealthOfTheEnemy);
+		Assert.False(Get<EnemyController>("Near").PlayerWithInRange);
+		Run("wait 1");
+		Assert.True(Get<EnemyController>("Near").PlayerWithInRange);
 	}
 
 	[Fact]
@@ -188,6 +204,24 @@ public class FightTests : SceneTest
 			"field Player.PlayerController.StaminaOfEnemyController1 3", "wait 0.1",
 			"field Foe.EnemyController1.PunchAttack true", "set CanAttack 1", "wait 0.1");
 		Assert.Equal(97, Fighter.HealthOfThePlayer);
+	}
+
+	[Fact]
+	public void AnAttackThatCutsTheIdleWaitAtContactLetsEitherEnemyKindRollAgain()
+	{
+		Arena(Enemy("Enemy").Concat(new[] { "new Foe EnemyController1 Animator Rigidbody NavMeshAgent", "field Foe.EnemyController1.navmesh Foe",
+			"field Foe.EnemyController1.Player Player", "field Foe.EnemyController1.PlayerAnimator Player", "field Foe.EnemyController1.HealthOfTheEnemy 10",
+			"field Foe.EnemyController1.TimeForEnemyAttckWhenIdle1 1", "field Foe.EnemyController1.RandomNumForAthOrRun 9",
+			"field Foe.EnemyController1.TimeForEnemyPunchAttck 3", "field Foe.EnemyController1.TimeForEnemyKickAttck 3",
+			"field Enemy.EnemyController.TimeForEnemyAttckWhenIdle1 1", "field Enemy.EnemyController.TimeForEnemyPunchAttck 3",
+			"field Enemy.EnemyController.TimeForEnemyKickAttck 3" }).ToArray());
+		Obj("Foe").transform.position = new Vector3(0, 0, 0.5f);
+		Obj("Enemy").transform.position = new Vector3(0.5f, 0, 0);
+		Run("wait 0.5", "set PlayerAttacking 1", "wait 0.1", "set PlayerAttacking 0", "wait 0.5");
+		Assert.False(Get<EnemyController1>("Foe").PunchAttack || Get<EnemyController1>("Foe").KickAttack);
+		Run("wait 1");
+		Assert.True(Get<EnemyController1>("Foe").PunchAttack || Get<EnemyController1>("Foe").KickAttack);
+		Assert.True(Get<EnemyController>("Enemy").PunchAttack || Get<EnemyController>("Enemy").KickAttack);
 	}
 
 	[Fact]
@@ -266,6 +300,9 @@ public class FightTests : SceneTest
 		Run("collide Car Enemy", "wait 0.02");
 		Assert.Equal(50, Get<EnemyController>("Enemy").HealthOfTheEnemy);
 		Assert.True(Get<Animator>("Enemy").GetCurrentAnimatorStateInfo(0).IsName("FallDown1"));
+		Assert.False(Get<Rigidbody>("Enemy").isKinematic);
+		Run("wait 0.5");
+		Assert.True(Get<Rigidbody>("Enemy").isKinematic);
 		Assert.Null(Get<CarScriptForDertroyotherObj>("Car"));
 	}
 
@@ -294,10 +331,12 @@ public class FightTests : SceneTest
 			"active Block/HomeObject false", "new Player", "new Car", "wait 0.05", "enter Block Player", "enter Block Player", "wait 0.5");
 		Assert.Equal("02:24", Get<CountForRoadBlock>("Block").TimeText.text);
 		Assert.True(Active("GameManager/LockObj2"));
-		for (int i = 0; i < 6; i++) Run("tag Car CarObj", "enter Block Car");
+		for (int i = 0; i < 5; i++) Run("tag Car CarObj", "enter Block Car");
 		Assert.Equal("None", Obj("Car").tag);
 		Run("wait 0.05");
-		Assert.Equal("6", Get<CountForRoadBlock>("Block").TargetText.text);
+		Assert.True(Active("GameManager/LockObj"));
+		Run("tag Car CarObj", "enter Block Car", "tag Car CarObj", "enter Block Car", "wait 0.05");
+		Assert.Equal("7", Get<CountForRoadBlock>("Block").TargetText.text);
 		Assert.Equal(1, Pref("CanAttackPlayer"));
 		Assert.True(!Active("GameManager/LockObj") && Active("GameManager/UnLockObj") && !Active("Block/TaskObj"));
 		Object.Destroy(Get<EnemyController>("Block/RedEnemyObject"));

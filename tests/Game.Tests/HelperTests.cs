@@ -30,6 +30,14 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
+	public void EscapeClosesTheHealthPopupAndShowsTheControlsAgain()
+	{
+		Run("new Tasks TaskManager", "active Tasks/TaskObj false", "active Tasks/MapHelp false", "active Tasks/KeyHelp2 false", "active Tasks/KeyHelp1 false",
+			"active Tasks/Homehelp false", "active Tasks/TaskBtnPopup false", "active Tasks/PunchBtn false", "wait 0.1", "key Escape", "wait 0.1");
+		Assert.True(!Active("Tasks/HealthObj") && Active("Tasks/PunchBtn") && !Active("Tasks/BlackImg"));
+	}
+
+	[Fact]
 	public void FirstLevelPopupBackShowsTheControlsAgain()
 	{
 		Run("scene Level1", "new Pop PopUpManager", "active Pop/LiftImg false", "active Pop/Level1PopUp4 false", "click Pop ButtonActions Back");
