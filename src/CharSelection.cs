@@ -49,17 +49,15 @@ public class CharSelection : MonoBehaviour {
 		// carry into this one.
 		PlayerPrefs.SetInt ("IsSelectedWeapon", 0);
 
-		CheckLock ();
-
 		// A first run has no saved choice, so character 1 is the default; it is the one character
 		// with no lock check anywhere.
 		if (!PlayerPrefs.HasKey ("SelectedChar")) {
 			PlayerPrefs.SetInt("SelectedChar",1);
 		}
 
-		// CheckLock above ran while CurrentCount still held its inspector value, so the panel
-		// reflects that value, not the saved character, until the first Next or Prev press.
+		// The panel shows the saved character from the start.
 		CurrentCount = PlayerPrefs.GetInt ("SelectedChar");
+		CheckLock ();
 
 	}
 	void MakeVideoBTnsFalse(){

@@ -863,7 +863,7 @@ public class CharSetUpScript : MonoBehaviour
 					}
 					if(PlayerPrefs.GetInt ("SelectedChar")==3)
 					{
-						for(int j=0;j<Player2hats.Length;j++)
+						for(int j=0;j<Player3hats.Length;j++)
 						{
 							Player3hats[j].gameObject.SetActive(false);
 						}
@@ -895,7 +895,7 @@ public class CharSetUpScript : MonoBehaviour
 					}
 					if(PlayerPrefs.GetInt ("SelectedChar")==4)
 					{
-						for(int j=0;j<Player2hats.Length;j++)
+						for(int j=0;j<Player4hats.Length;j++)
 						{
 							Player4hats[j].gameObject.SetActive(false);
 						}
@@ -927,7 +927,7 @@ public class CharSetUpScript : MonoBehaviour
 					}
 					if(PlayerPrefs.GetInt ("SelectedChar")==5)
 					{
-						for(int j=0;j<Player2hats.Length;j++)
+						for(int j=0;j<Player5hats.Length;j++)
 						{
 							Player5hats[j].gameObject.SetActive(false);
 						}
@@ -959,7 +959,7 @@ public class CharSetUpScript : MonoBehaviour
 					}
 					if(PlayerPrefs.GetInt ("SelectedChar")==6)
 					{
-						for(int j=0;j<Player2hats.Length;j++)
+						for(int j=0;j<Player6hats.Length;j++)
 						{
 							Player6hats[j].gameObject.SetActive(false);
 						}
@@ -991,7 +991,7 @@ public class CharSetUpScript : MonoBehaviour
 					}
 					if(PlayerPrefs.GetInt ("SelectedChar")==7)
 					{
-						for(int j=0;j<Player2hats.Length;j++)
+						for(int j=0;j<Player7hats.Length;j++)
 						{
 							Player7hats[j].gameObject.SetActive(false);
 						}
@@ -1989,7 +1989,7 @@ public class CharSetUpScript : MonoBehaviour
 					}
 					if(PlayerPrefs.GetInt ("SelectedChar")==7)
 					{
-						for(int j=0;j<Player1Masks.Length;j++)
+						for(int j=0;j<Player7Masks.Length;j++)
 						{
 							Player7Masks[j].gameObject.SetActive(false);
 						}

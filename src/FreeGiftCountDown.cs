@@ -1,7 +1,7 @@
 /*
  * Counts down minutes and seconds once a second, writing the time into TimerGui, and at zero sets
  * the static FreeGiftWon and restarts from ten minutes. A Wait coroutine that restarts itself
- * drives CountDown while CanCount is true; StartCounter resets to 10:00 and starts a chain, and
+ * drives CountDown while CanCount is true; StartCounter resets to 10:00 and starts a new chain, and
  * StopCounter zeroes the time and ends it.
  */
 using UnityEngine;
@@ -50,6 +50,8 @@ public class FreeGiftCountDown : MonoBehaviour
 
         Minutes = 10;
         Seconds = 0;
+        // Ends the chain already running, so only one ticks.
+        StopAllCoroutines();
         StartCoroutine(Wait());
     }
     public void StopCounter()

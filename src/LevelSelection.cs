@@ -71,14 +71,12 @@ public class LevelSelection : MonoBehaviour {
 				// "Level"+i, not to an array entry.
 				for(int i = 0; i<=AllLevels.Length;i++){
 				
-					// This sits inside the loop, so the click sound plays once for each value of
-					// i, not once per tap.
-					if(PlayerPrefs.GetInt("MusicBool")==1){
-						
-						SoundController.Static.PlayClickSound ();
-					}
-				
 					if (Hit_02.collider.gameObject.name.Equals ("Level"+i)) {
+
+						// Played once, for the level that was tapped.
+						if(PlayerPrefs.GetInt("SoundBool")==1){
+							SoundController.Static.PlayClickSound ();
+						}
 
 						// Stored so that the fail and complete screens know which level was
 						// played.

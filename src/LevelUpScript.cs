@@ -53,6 +53,7 @@ public class LevelUpScript : MonoBehaviour {
 					PlayerPrefs.SetInt ("LevelUpCount",PlayerPrefs.GetInt ("LevelUpCount") +1);
 					
 					RightMark.gameObject.SetActive(false);
+					OkBtn.gameObject.SetActive(false);
 			
 			// The delay lets the check mark disappear before the popup closes.
 			Invoke("MakeThisFalse",0.4f);

@@ -61,8 +61,8 @@ public class SettingsScript : MonoBehaviour
     {
         if (Button == "MusicBtn")
         {
-            // The click sound is gated by the music setting here, not the sound setting.
-            if (PlayerPrefs.GetInt("MusicBool") == 1)
+            // The click sound is gated by the sound setting.
+            if (PlayerPrefs.GetInt("SoundBool") == 1)
             {
                 SoundController.Static.PlayClickSound();
             }
@@ -91,8 +91,8 @@ public class SettingsScript : MonoBehaviour
 
         if (Button == "SoundBtn")
         {
-            // Click again gated by MusicBool; PlayClickSound itself also requires SoundBool.
-            if (PlayerPrefs.GetInt("MusicBool") == 1)
+            // Click again gated by SoundBool, as PlayClickSound itself is.
+            if (PlayerPrefs.GetInt("SoundBool") == 1)
             {
                 SoundController.Static.PlayClickSound();
             }
@@ -118,7 +118,7 @@ public class SettingsScript : MonoBehaviour
 
         if (Button == "BackBtn")
         {
-            if (PlayerPrefs.GetInt("MusicBool") == 1)
+            if (PlayerPrefs.GetInt("SoundBool") == 1)
             {
                 SoundController.Static.PlayClickSound();
             }

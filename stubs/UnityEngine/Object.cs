@@ -153,6 +153,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, methodName));
+		public void StopAllCoroutines() => Engine.Coroutines.RemoveAll(c => c.owner == this);
 	}
 
 	public class Transform : Component

@@ -17,7 +17,7 @@ public class CharacterTests : SceneTest
 	[Fact]
 	public void BuyingACharacterSpendsItsPriceAndShowsSelectAfterTheStars()
 	{
-		Run("set SelectedChar 3", "set TotalScore 40000", Sound, "new Sel CharSelection", "wait 0.1", "click Sel CheckLock");
+		Run("set SelectedChar 3", "set TotalScore 40000", Sound, "new Sel CharSelection", "wait 0.1");
 		Assert.True(Active("Sel/BuyBtn") && !Active("Sel/SelectBtn"));
 		Run("click Sel ButtonActions Buy");
 		Assert.Equal(5000, Pref("TotalScore"));
@@ -97,6 +97,21 @@ public class CharacterTests : SceneTest
 		Assert.Equal(0, Pref("Player1Hats4"));
 		Assert.Equal(500, Pref("TotalScore"));
 		Assert.Equal(3, Pref("Player1SelectedHatNo"));
+	}
+
+	[Theory]
+	[InlineData(3, "Hats", "hats", "Player2hats")]
+	[InlineData(4, "Hats", "hats", "Player2hats")]
+	[InlineData(5, "Hats", "hats", "Player2hats")]
+	[InlineData(6, "Hats", "hats", "Player2hats")]
+	[InlineData(7, "Hats", "hats", "Player2hats")]
+	[InlineData(7, "Masks", "Masks", "Player1Masks")]
+	public void WearingAnotherItemTakesOffTheLastOneWhateverTheOtherListsHold(int player, string icon, string list, string otherList)
+	{
+		Run("set SelectedChar " + player, "set TotalScore 6000", Sound, "new Cam Camera", Setup, "field Setup.CharSetUpScript." + otherList + " Setup/" + otherList + "0",
+			"wait 0.1", "mouse up 10 10 Setup/" + icon + "3", "wait 0.1", "mouse up 10 10 Setup/" + icon + "4", "wait 0.1");
+		Assert.False(Active("Setup/Player" + player + list + "2"));
+		Assert.True(Active("Setup/Player" + player + list + "3"));
 	}
 
 	[Fact]

@@ -46,6 +46,9 @@ public class PopupTests : SceneTest
 		Assert.Equal("0:00", Get<FreeGiftCountDown>("Gift").TimerGui.text);
 		Assert.True(FreeGiftCountDown.FreeGiftWon);
 		Assert.Equal(10, Get<FreeGiftCountDown>("Gift").Minutes);
+		Get<FreeGiftCountDown>("Gift").StartCounter();
+		Run("wait 1.9");
+		Assert.Equal("9:59", Get<FreeGiftCountDown>("Gift").TimerGui.text);
 	}
 
 	[Fact]
