@@ -54,7 +54,7 @@ public static class Commands
 			case "active": Object(w[1]).SetActive(bool.Parse(w[2])); break;
 			case "tag": Object(w[1]).tag = w[2]; break;
 			case "click": Host.Click(Object(w[1]), w[2], w.Length > 3 ? Rest(text, 3) : null); break;
-			case "pointer": Host.Pointer(Object(w[1]), Kind(w[2], "down", "up", "drag", "enter"), Number(w[3]), Number(w[4])); break;
+			case "pointer": Host.Pointer(Object(w[1]), Kind(w[2], "down", "up", "drag", "enter"), Number(w[3]), Number(w[4]), w.Length > 5 ? int.Parse(w[5], Inv) : -1); break;
 			case "key": Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); break;
 			case "mouse": Host.Mouse(Kind(w[1], "down", "held", "up"), Number(w[2]), Number(w[3]), w.Length > 4 ? Object(w[4]) : null); break;
 			case "touch": Host.Touch(int.Parse(w[1], Inv), Number(w[2]), Number(w[3]), (TouchPhase)Enum.Parse(typeof(TouchPhase), w[4], true)); break;

@@ -79,7 +79,7 @@ public class CamMovementControl : MonoBehaviour {
 
 			}
 
-			 if(G.phase == TouchPhase.Ended)
+			 if(G.phase == TouchPhase.Ended || G.phase == TouchPhase.Canceled)
 			{
 
 				if(G.fingerId == temptouchid)
@@ -103,8 +103,8 @@ public class CamMovementControl : MonoBehaviour {
 			{
 
 				
-				// Every phase of the tracked finger except Ended lands here, including the frame
-				// it began, which gives a zero delta. Moving from x 500 to 520 gives offset 3.
+				// Every phase of the tracked finger except Ended and Canceled lands here, including the
+				// frame it began, which gives a zero delta. Moving from x 500 to 520 gives offset 3.
 				xdiff = G.position.x - initx;
 				initx = G.position.x;
 

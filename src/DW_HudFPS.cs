@@ -55,6 +55,8 @@ public class DW_HUDFPS : MonoBehaviour
 
     private IEnumerator FPS()
     {
+        // The first reading waits for a full interval of counted frames.
+        yield return new WaitForSeconds(frequency);
         // Infinite loop executed every "frequency" seconds.
         while (true)
         {
@@ -83,6 +85,9 @@ public class DW_HUDFPS : MonoBehaviour
         }
         GUI.color = updateColor ? color : Color.white;
         realRect = GUI.Window(0, realRect, DoMyWindow, "");
+        // A dragged window keeps its place: Update rebuilds realRect from startRect.
+        startRect.x = Screen.width - realRect.x;
+        startRect.y = realRect.y;
     }
 
     void DoMyWindow(int windowID)

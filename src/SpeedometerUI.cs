@@ -31,7 +31,7 @@ public class SpeedometerUI : MonoBehaviour {
 
 		// Example: min 0, max 240, CurSpeed 50 of MaxSpeed 100 gives 120 degrees; a speed above
 		// maximum is cut back to max by ClampAngle.
-		rotValue = (max - min) * (Scon.CurSpeed / Scon.MaxSpeed);
+		rotValue = min + (max - min) * (Scon.CurSpeed / Scon.MaxSpeed);
 		rotValue = ClampAngle(rotValue, min, max);
 
 

@@ -113,10 +113,10 @@ public class TrainSelection : MonoBehaviour {
 		{
 		}
 		// Train 2 is unlocked by sharing, not coins, so while its share panel is open the locks
-		// are re-checked every frame to notice the unlock.
+		// are re-checked once the unlock is saved.
 		if(index == 2 )
 		{
-		if(ShareToUnlock.activeInHierarchy)
+		if(ShareToUnlock.activeInHierarchy && PlayerPrefs.GetInt("TrainStatus2") == 1)
 		CheckLocks();
 	}
 	}

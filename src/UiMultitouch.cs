@@ -15,6 +15,7 @@ IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler
     public GameObject button;           // the actual UI Image we're interested in, should not be the parent object
 
     private Vector2 initPos;            // position of 'button' at start
+    private int pointerId;              // the pointer that pressed this panel
 
     public static float Xvalue;
     public static float Yvalue;
@@ -43,6 +44,9 @@ IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler
 
 
             Vector3 touchPosScreen = Input.mousePosition;
+            // With several fingers down, the knob follows the one that pressed this panel.
+            foreach (Touch touch in Input.touches)
+                if (touch.fingerId == pointerId) touchPosScreen = touch.position;
             // The factor 50 times deltaTime reaches 1 at 50 fps, so the knob snaps to the finger
             // at or below that rate and trails it above.
             Vector3 lerp = Vector2.Lerp(button.transform.position, touchPosScreen, Time.deltaTime * 50f);
@@ -101,5 +105,6 @@ IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler
     {
 
         pressing = true;
+        pointerId = eventData.pointerId;
     }
 }

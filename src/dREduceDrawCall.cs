@@ -58,6 +58,8 @@ public class dREduceDrawCall : MonoBehaviour
             Trisize += d.triangles.Length;
         }
         Vector3[] verts = new Vector3[VertSize];
+        Vector3[] normals = new Vector3[VertSize];
+        Vector2[] uvs = new Vector2[VertSize];
         int[] tris = new int[Trisize];
 
         int vertcurrentsize = 0;
@@ -69,13 +71,21 @@ public class dREduceDrawCall : MonoBehaviour
             // Vertices go through TransformPoint so every part keeps its world placement inside
             // the one mesh.
             copy(ref verts, d.vertices, vertcurrentsize, d.vertexCount, v => t.TransformPoint(v));
+            // Normals turn with their part, and texture coordinates are kept as they are.
+            copy(ref normals, d.normals, vertcurrentsize, d.normals.Length, n => t.TransformDirection(n));
+            copy(ref uvs, d.uv, vertcurrentsize, d.uv.Length);
             // Indices are shifted by the vertices already written. A second mesh after a 24-vertex
             // one has index 0 become 24.
             copy(ref tris, d.triangles, trindx, d.triangles.Length, K => K + vertcurrentsize);
             vertcurrentsize += d.vertexCount;
             trindx += d.triangles.Length;
         }
+        // Past 65535 vertices the indices need 32 bits.
+        if (VertSize > 65535)
+            m.indexFormat = UnityEngine.Rendering.IndexFormat.UInt32;
         m.vertices = verts;
+        m.normals = normals;
+        m.uv = uvs;
         // Vertices must be set before triangles, or the indices would point past an empty vertex
         // array.
         m.triangles = tris;

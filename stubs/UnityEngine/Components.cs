@@ -82,6 +82,9 @@ namespace UnityEngine
 		// As in the engine, a copy goes out and a copy is kept.
 		public Vector3[] vertices { get => (Vector3[])points.Clone(); set => points = (Vector3[])value.Clone(); }
 		public int[] triangles = new int[0];
+		public Vector3[] normals = new Vector3[0];
+		public Vector2[] uv = new Vector2[0];
+		public Rendering.IndexFormat indexFormat;
 		public int vertexCount => points.Length;
 		public void RecalculateNormals() { }
 		public void RecalculateBounds() { }

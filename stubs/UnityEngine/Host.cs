@@ -230,11 +230,11 @@ namespace UnityEngine.Hosting
 			foreach (MonoBehaviour mb in target.GetComponents<MonoBehaviour>()) Engine.Call(mb, "OnCollisionEnter", collision);
 		}
 
-		/// <summary>The EventSystems handlers ("down", "up", "drag", "enter") of TARGET.</summary>
-		public static void Pointer(GameObject target, string kind, float x, float y)
+		/// <summary>The EventSystems handlers ("down", "up", "drag", "enter") of TARGET, for pointer ID (-1 the mouse, else a finger).</summary>
+		public static void Pointer(GameObject target, string kind, float x, float y, int id = -1)
 		{
 			Engine.StartPending();
-			var data = new PointerEventData { position = new Vector2(x, y), pressEventCamera = Camera.main };
+			var data = new PointerEventData { position = new Vector2(x, y), pointerId = id, pressEventCamera = Camera.main };
 			foreach (Component c in target.components.ToArray())
 			{
 				try

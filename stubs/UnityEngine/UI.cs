@@ -33,6 +33,7 @@ namespace UnityEngine.EventSystems
 	public class PointerEventData
 	{
 		public Vector2 position { get; set; }
+		public int pointerId { get; set; }
 		public Camera pressEventCamera { get; set; }
 	}
 
@@ -69,6 +70,7 @@ namespace UnityEngine.AI
 	}
 }
 
+namespace UnityEngine.Rendering { public enum IndexFormat { UInt16, UInt32 } }
 namespace UnityEngine.Advertisements { public static class Advertisement { } }
 namespace UnityEngine.SocialPlatforms { public static class Social { } }
 namespace UnityStandardAssets.ImageEffects { public class ImageEffectBase { } }

@@ -66,6 +66,9 @@ public class HelperTests : SceneTest
 		Run("pointer Panel up 0 0", "wait 0.1");
 		Assert.Equal(0, UiMultiTouch.Xvalue);
 		Assert.Equal("NotClicking", Get<UiMultiTouch>("Panel").Text1.text);
+		Run("pointer Panel down 0 0 3", "mouse held -40 0");
+		for (int i = 0; i < 30; i++) Run("touch 3 25 0 moved", "touch 4 -40 0 began", "wait 0.01");
+		Assert.Equal(50, UiMultiTouch.Xvalue, 0);
 	}
 
 	[Fact]
@@ -166,13 +169,18 @@ public class HelperTests : SceneTest
 	{
 		Run("new Prefab MeshFilter", "new City dREduceDrawCall", "field City.dREduceDrawCall.EmptyCombinedPrefab Prefab", "new City/A MeshFilter", "new City/B MeshFilter");
 		Obj("City/B").transform.position = new Vector3(10, 0, 0);
+		Obj("City/A").transform.rotation = Quaternion.Euler(0, 90, 0);
 		foreach (string part in new[] { "City/A", "City/B" })
-			Get<MeshFilter>(part).mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.up, Vector3.right }, triangles = new[] { 0, 1, 2 } };
+			Get<MeshFilter>(part).mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.up, Vector3.right }, triangles = new[] { 0, 1, 2 },
+				normals = new[] { Vector3.forward, Vector3.forward, Vector3.forward }, uv = new[] { Vector2.zero, new Vector2(0, 1), new Vector2(1, 0) } };
 		Run("wait 0.05");
 		Mesh merged = Get<MeshFilter>("Prefab(Clone)").mesh;
 		Assert.Equal(6, merged.vertexCount);
 		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, merged.triangles);
 		Assert.Equal(new Vector3(11, 0, 0), merged.vertices[5]);
+		Near(Vector3.right, merged.normals[0]);
+		Near(Vector3.forward, merged.normals[3]);
+		Assert.Equal(new Vector2(0, 1), merged.uv[4]);
 		Assert.False(Active("City/A") || Active("City/B"));
 	}
 

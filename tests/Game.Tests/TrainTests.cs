@@ -268,8 +268,11 @@ public class TrainTests : SceneTest
 		Room("set SelTrain 1");
 		Assert.True(Active("Show/AllTrains0") && !Active("Show/AllTrains1") && !Active("Show/Prevbtn"));
 		Assert.True(Active("Show/Play") && !Active("Show/Buy"));
-		Run("click Show Next");
+		Run("click Show Next", "wait 0.6");
 		Assert.True(Active("Show/ShareToUnlock") && !Active("Show/Buy"));
+		Assert.Equal(0.8f, Obj("Show/AllSpecs1").transform.localScale.x, 3);
+		Run("set TrainStatus2 1", "wait 0.1");
+		Assert.True(Active("Show/Play") && !Active("Show/ShareToUnlock"));
 		Run("click Show Next");
 		Assert.True(Active("Show/Buy") && !Active("Show/Play"));
 		Assert.Equal("3000", Get<TrainSelection>("Show").PriceText.text);
