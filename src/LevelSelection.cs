@@ -73,10 +73,9 @@ public class LevelSelection : MonoBehaviour {
 				
 					if (Hit_02.collider.gameObject.name.Equals ("Level"+i)) {
 
-						// Played once, for the level that was tapped.
-						if(PlayerPrefs.GetInt("SoundBool")==1){
-							SoundController.Static.PlayClickSound ();
-						}
+						// Played once, for the level that was tapped; PlayClickSound itself
+						// follows the sound setting.
+						SoundController.Static.PlayClickSound ();
 
 						// Stored so that the fail and complete screens know which level was
 						// played.
