@@ -37,8 +37,8 @@ public class TurnSlider : MonoBehaviour ,IPointerDownHandler,IPointerUpHandler
 		if(Dragging){		//if pointer down and still dragging
 		if(Input.touchCount > 0){
 			
-			for (int limit=0;limit<Input.touchCount;limit++){
-				Touch touch = Input.GetTouch(limit);
+			for (int i=0;i<Input.touchCount;i++){
+				Touch touch = Input.GetTouch(i);
 				// Only touches on the left half count, so a touch on the right half does not move
 				// the slider.
 				if(touch.position.x < Screen.width/2)
