@@ -10,7 +10,7 @@ public class SpotCameraTrigger : MonoBehaviour {
 	public bool enable;
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.GetComponent<Collider>().name == "EngineCollider"){
+		if(col.name == "EngineCollider"){
 			TrainController.instance.CManager.TriggerSpotCam(enable);
 			if(Spot){
 				TrainController.instance.SpotCam.transform.position = Spot.position;

@@ -64,7 +64,7 @@ public class Timer : MonoBehaviour {
 			if(!text){
 				text = TrainController.instance.TimerText;
 			}
-			text.text = "" + string.Format("{0:0}:{1:00}",minutes,seconds);
+			text.text = string.Format("{0:0}:{1:00}",minutes,seconds);
 			yield return new WaitForSeconds(0.2f);
 		}
 	}

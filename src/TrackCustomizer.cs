@@ -11,7 +11,7 @@ public class TrackCustomizer : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.GetComponent<Collider>().name == "EngineCollider"){
+		if(col.name == "EngineCollider"){
 			for(int i = 0; i<TracksToDisable.Length; i++){
 				TracksToDisable[i].SetActive(false);
 			}

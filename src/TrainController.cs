@@ -237,12 +237,9 @@ public class TrainController : MonoBehaviour {
 
 	private int AssignCurLevel()
 	{
-		string Str = Application.loadedLevelName;
 		// Everything after the first five characters of the scene name is parsed as the level
 		// number; int.Parse throws if that remainder is not an integer.
-		int Num = int.Parse (Str.Substring(5));
-		
-		return Num;
+		return int.Parse (Application.loadedLevelName.Substring(5));
 	} 
 
 	

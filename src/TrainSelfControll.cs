@@ -23,8 +23,7 @@ public class TrainSelfControll : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
-		MoveTrain[] trsInChildren = this.GetComponentsInChildren<MoveTrain>();
-		foreach (MoveTrain t in trsInChildren)
+		foreach (MoveTrain t in GetComponentsInChildren<MoveTrain>())
 			t.Scont = this;
 	}
 

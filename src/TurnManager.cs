@@ -16,28 +16,24 @@ public class TurnManager : MonoBehaviour {
 	void Start () {
 		if(DefaultLeft)
 		{
-			Collider[] R = RightTrack.GetComponentsInChildren<Collider>();
-			foreach(Collider c in R)
+			foreach(Collider c in RightTrack.GetComponentsInChildren<Collider>())
 			{
 				c.enabled = false;
 			}
 
 
-			Collider[] L = LeftTrack.GetComponentsInChildren<Collider>();
-			foreach(Collider c in L)
+			foreach(Collider c in LeftTrack.GetComponentsInChildren<Collider>())
 			{
 				c.enabled = true;
 			}
 		}else{
 
-			Collider[] L = LeftTrack.GetComponentsInChildren<Collider>();
-			foreach(Collider c in L)
+			foreach(Collider c in LeftTrack.GetComponentsInChildren<Collider>())
 			{
 				c.enabled = false;
 			}
 
-			Collider[] R = RightTrack.GetComponentsInChildren<Collider>();
-			foreach(Collider c in R)
+			foreach(Collider c in RightTrack.GetComponentsInChildren<Collider>())
 			{
 				c.enabled = true;
 			}
@@ -61,15 +57,13 @@ public void OnTriggerStay(Collider other){
 			
 			if(TrainController.instance.LeftTurn)
 			{
-				Collider[] R = RightTrack.GetComponentsInChildren<Collider>();
-				foreach(Collider c in R)
+				foreach(Collider c in RightTrack.GetComponentsInChildren<Collider>())
 				{
 					c.enabled = false;
 				}
 				
 				
-				Collider[] L = LeftTrack.GetComponentsInChildren<Collider>();
-				foreach(Collider c in L)
+				foreach(Collider c in LeftTrack.GetComponentsInChildren<Collider>())
 				{
 					c.enabled = true;
 				}
@@ -79,14 +73,12 @@ public void OnTriggerStay(Collider other){
 			if(TrainController.instance.RightTurn)
 			{
 				Debug.Log("TurnRight");
-				Collider[] L = LeftTrack.GetComponentsInChildren<Collider>();
-				foreach(Collider c in L)
+				foreach(Collider c in LeftTrack.GetComponentsInChildren<Collider>())
 				{
 					c.enabled = false;
 				}
 				
-				Collider[] R = RightTrack.GetComponentsInChildren<Collider>();
-				foreach(Collider c in R)
+				foreach(Collider c in RightTrack.GetComponentsInChildren<Collider>())
 				{
 					c.enabled = true;
 				}

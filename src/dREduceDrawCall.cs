@@ -35,7 +35,7 @@ public class dREduceDrawCall : MonoBehaviour
         // rotation.
         GameObject go = Instantiate(EmptyCombinedPrefab, Vector3.zero, Quaternion.identity) as GameObject;
         MeshFilter gomf = go.GetComponent<MeshFilter>();
-        Mesh finalmesh = mergeMEshes(ref gomf, meshList, trList);
+        mergeMEshes(ref gomf, meshList, trList);
 
         for (int i = 0; i < trList.Count; i++)
         {
@@ -76,7 +76,7 @@ public class dREduceDrawCall : MonoBehaviour
             copy(ref uvs, d.uv, vertcurrentsize, d.uv.Length);
             // Indices are shifted by the vertices already written. A second mesh after a 24-vertex
             // one has index 0 become 24.
-            copy(ref tris, d.triangles, trindx, d.triangles.Length, K => K + vertcurrentsize);
+            copy(ref tris, d.triangles, trindx, d.triangles.Length, k => k + vertcurrentsize);
             vertcurrentsize += d.vertexCount;
             trindx += d.triangles.Length;
         }
