@@ -13,50 +13,50 @@ public class CountForRoadBlock : MonoBehaviour
 		PlayerPrefs.SetInt("CanAttackPlayer", 0);
 		PlayerPrefs.SetInt("ForPlayerHit", 0);
 		PlayerPrefs.SetInt("CallTargetLevel5", 0);
-		this.TempBool = true;
+		TempBool = true;
 	}
 
 	private void Update()
 	{
 		// Six or more blocked cars complete the task, so two cars counted in one frame still do.
-		if (this.CountForRBlock >= 6)
+		if (CountForRBlock >= 6)
 		{
 			PlayerPrefs.SetInt("CanAttackPlayer", 1);
-			GameObject gameObject = GameObject.Find("GameManager");
-			gameObject.gameObject.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
-			gameObject.gameObject.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
-			this.TaskObj.gameObject.SetActive(false);
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
+			gameManager.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
+			TaskObj.gameObject.SetActive(false);
 		}
 		// When the countdown reaches 145 before the task is done, all four enemies appear.
-		if (this.CountForEnemy == 145 && PlayerPrefs.GetInt("CanAttackPlayer") == 0)
+		if (CountForEnemy == 145 && PlayerPrefs.GetInt("CanAttackPlayer") == 0)
 		{
-			this.EnemyObj1.gameObject.SetActive(true);
-			this.EnemyObj2.gameObject.SetActive(true);
-			this.EnemyObj3.gameObject.SetActive(true);
-			this.EnemyObj4.gameObject.SetActive(true);
-			this.TaskObj.gameObject.SetActive(false);
+			EnemyObj1.gameObject.SetActive(true);
+			EnemyObj2.gameObject.SetActive(true);
+			EnemyObj3.gameObject.SetActive(true);
+			EnemyObj4.gameObject.SetActive(true);
+			TaskObj.gameObject.SetActive(false);
 		}
 		// Once the red enemy's EnemyController is gone, the second lock opens and the home object
 		// shows.
-		if (!this.RedEnemyObject.gameObject.GetComponent<EnemyController>())
+		if (!RedEnemyObject.gameObject.GetComponent<EnemyController>())
 		{
-			GameObject gameObject2 = GameObject.Find("GameManager");
-			gameObject2.gameObject.GetComponent<GameManagerScript>().LockObj2.gameObject.SetActive(false);
-			gameObject2.gameObject.GetComponent<GameManagerScript>().UnLockObj2.gameObject.SetActive(true);
-			if (this.HomeObject)
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.GetComponent<GameManagerScript>().LockObj2.gameObject.SetActive(false);
+			gameManager.GetComponent<GameManagerScript>().UnLockObj2.gameObject.SetActive(true);
+			if (HomeObject)
 			{
-				this.HomeObject.gameObject.SetActive(true);
+				HomeObject.gameObject.SetActive(true);
 			}
 		}
 		// TempBool makes the task panel show only once after CallTargetLevel5 becomes 1.
-		if (PlayerPrefs.GetInt("CallTargetLevel5") == 1 && this.TempBool)
+		if (PlayerPrefs.GetInt("CallTargetLevel5") == 1 && TempBool)
 		{
-			this.TaskObj.gameObject.SetActive(true);
-			this.TempBool = false;
+			TaskObj.gameObject.SetActive(true);
+			TempBool = false;
 		}
-		if (this.TaskObj)
+		if (TaskObj)
 		{
-			this.TargetText.text = this.CountForRBlock.ToString();
+			TargetText.text = CountForRBlock.ToString();
 		}
 	}
 
@@ -64,7 +64,7 @@ public class CountForRoadBlock : MonoBehaviour
 	{
 		if (coll.gameObject.tag == "CarObj")
 		{
-			this.CountForRBlock++;
+			CountForRBlock++;
 			// Retagging stops the same car from counting twice.
 			coll.gameObject.tag = "None";
 		}
@@ -72,7 +72,7 @@ public class CountForRoadBlock : MonoBehaviour
 		if (coll.gameObject.transform.name == "Player" && PlayerPrefs.GetInt("ForPlayerHit") == 0)
 		{
 			Debug.Log("PlayerHits");
-			base.InvokeRepeating("Count", 0f, 1f);
+			InvokeRepeating("Count", 0f, 1f);
 			PlayerPrefs.SetInt("ForPlayerHit", 1);
 		}
 	}
@@ -83,11 +83,11 @@ public class CountForRoadBlock : MonoBehaviour
 	/// </summary>
 	private void Count()
 	{
-		this.CountForEnemy++;
-		this.roundedRestSeconds = Mathf.CeilToInt((float)(145 - this.CountForEnemy));
-		this.displaySeconds = Math.Abs(this.roundedRestSeconds % 60f);
-		this.displayMinutes = Math.Abs((int)(this.roundedRestSeconds / 60f));
-		this.TimeText.text = string.Format("{0:00}:{1:00}", this.displayMinutes, this.displaySeconds);
+		CountForEnemy++;
+		roundedRestSeconds = Mathf.CeilToInt(145 - CountForEnemy);
+		displaySeconds = Math.Abs(roundedRestSeconds % 60f);
+		displayMinutes = Math.Abs((int)(roundedRestSeconds / 60f));
+		TimeText.text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 	}
 
 	public int CountForRBlock;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,9 +10,9 @@ public class CountForTruckHit : MonoBehaviour
 	private void Start()
 	{
 		// NoOfHits is static and survives scene loads, so each scene start must zero it.
-		CountForTruckHit.NoOfHits = 0;
-		this.TempBoolForLevel9 = true;
-		this.TempBoolForkey1 = true;
+		NoOfHits = 0;
+		TempBoolForLevel9 = true;
+		TempBoolForkey1 = true;
 	}
 
 	private void Update()
@@ -22,81 +21,81 @@ public class CountForTruckHit : MonoBehaviour
 		// threshold still leaves the earlier enemy active.
 		if (Application.loadedLevelName == "Level9")
 		{
-			if (CountForTruckHit.NoOfHits == 1)
+			if (NoOfHits == 1)
 			{
-				this.MakeEnemy1Active.gameObject.SetActive(true);
+				MakeEnemy1Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 3)
+			if (NoOfHits == 3)
 			{
-				this.MakeEnemy2Active.gameObject.SetActive(true);
+				MakeEnemy2Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 5)
+			if (NoOfHits == 5)
 			{
-				this.MakeEnemy3Active.gameObject.SetActive(true);
+				MakeEnemy3Active.gameObject.SetActive(true);
 			}
 		}
 		if (Application.loadedLevelName == "Level11")
 		{
-			if (CountForTruckHit.NoOfHits == 1)
+			if (NoOfHits == 1)
 			{
-				this.MakeEnemy1Active.gameObject.SetActive(true);
+				MakeEnemy1Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 2)
+			if (NoOfHits == 2)
 			{
-				this.MakeEnemy2Active.gameObject.SetActive(true);
+				MakeEnemy2Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 4)
+			if (NoOfHits == 4)
 			{
-				this.MakeEnemy3Active.gameObject.SetActive(true);
+				MakeEnemy3Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 5)
+			if (NoOfHits == 5)
 			{
-				this.MakeEnemy4Active.gameObject.SetActive(true);
+				MakeEnemy4Active.gameObject.SetActive(true);
 			}
 		}
 		if (Application.loadedLevelName == "Level15")
 		{
-			if (CountForTruckHit.NoOfHits == 1)
+			if (NoOfHits == 1)
 			{
-				this.MakeEnemy1Active.gameObject.SetActive(true);
+				MakeEnemy1Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 2)
+			if (NoOfHits == 2)
 			{
-				this.MakeEnemy2Active.gameObject.SetActive(true);
+				MakeEnemy2Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 4)
+			if (NoOfHits == 4)
 			{
-				this.MakeEnemy3Active.gameObject.SetActive(true);
+				MakeEnemy3Active.gameObject.SetActive(true);
 			}
 		}
 		if (Application.loadedLevelName == "Level19")
 		{
-			if (CountForTruckHit.NoOfHits == 1)
+			if (NoOfHits == 1)
 			{
-				this.MakeEnemy1Active.gameObject.SetActive(true);
+				MakeEnemy1Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 2)
+			if (NoOfHits == 2)
 			{
-				this.MakeEnemy2Active.gameObject.SetActive(true);
+				MakeEnemy2Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 4)
+			if (NoOfHits == 4)
 			{
-				this.MakeEnemy3Active.gameObject.SetActive(true);
+				MakeEnemy3Active.gameObject.SetActive(true);
 			}
 		}
 		if (Application.loadedLevelName == "Level20")
 		{
-			if (CountForTruckHit.NoOfHits == 1)
+			if (NoOfHits == 1)
 			{
-				this.MakeEnemy1Active.gameObject.SetActive(true);
+				MakeEnemy1Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 2)
+			if (NoOfHits == 2)
 			{
-				this.MakeEnemy2Active.gameObject.SetActive(true);
+				MakeEnemy2Active.gameObject.SetActive(true);
 			}
-			if (CountForTruckHit.NoOfHits == 4)
+			if (NoOfHits == 4)
 			{
-				this.MakeEnemy3Active.gameObject.SetActive(true);
+				MakeEnemy3Active.gameObject.SetActive(true);
 			}
 		}
 	}
@@ -107,7 +106,7 @@ public class CountForTruckHit : MonoBehaviour
 	private void MakeTruckFalse()
 	{
 		Debug.Log("Hitt The Truck");
-		this.Truck.gameObject.SetActive(false);
+		Truck.gameObject.SetActive(false);
 	}
 
 	private void OnCollisionEnter(Collision Coll)
@@ -115,123 +114,123 @@ public class CountForTruckHit : MonoBehaviour
 		if (Coll.gameObject.tag == "LiftableObj")
 		{
 			Debug.Log("AAAAA");
-			CountForTruckHit.NoOfHits++;
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Smoke"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
-			gameObject.transform.parent = base.gameObject.transform;
+			NoOfHits++;
+			GameObject smoke = Instantiate(Resources.Load("Smoke"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
+			smoke.transform.parent = transform;
 			// Retagged and its damage script disabled so one thrown object registers only one hit.
 			Coll.gameObject.tag = "None";
 			if (Coll.gameObject.GetComponent<CarScriptForDertroyotherObj>())
 			{
 				Coll.gameObject.GetComponent<CarScriptForDertroyotherObj>().enabled = false;
 			}
-			if (Application.loadedLevelName == "Level9" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level9" && NoOfHits == MaxCountForLevelCom)
 			{
-				if (this.HealthOfTheTruck)
+				if (HealthOfTheTruck)
 				{
-					this.HealthOfTheTruck.gameObject.SetActive(false);
+					HealthOfTheTruck.gameObject.SetActive(false);
 				}
-				this.ExplosionEffect.gameObject.SetActive(true);
-				this.Truck.gameObject.GetComponent<Animator>().enabled = false;
-				GameObject gameObject2 = GameObject.Find("GameManager");
-				gameObject2.gameObject.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
-				gameObject2.gameObject.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
-				gameObject2.gameObject.GetComponent<GameManagerScript>().NoOfTasksCompleted = gameObject2.gameObject.GetComponent<GameManagerScript>().NoOfTasksCompleted + 1;
-				this.TempBoolForLevel9 = false;
-				base.Invoke("MakeTruckFalse", 1.5f);
+				ExplosionEffect.gameObject.SetActive(true);
+				Truck.gameObject.GetComponent<Animator>().enabled = false;
+				GameObject gameManager = GameObject.Find("GameManager");
+				gameManager.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
+				gameManager.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
+				gameManager.GetComponent<GameManagerScript>().NoOfTasksCompleted = gameManager.GetComponent<GameManagerScript>().NoOfTasksCompleted + 1;
+				TempBoolForLevel9 = false;
+				Invoke("MakeTruckFalse", 1.5f);
 			}
-			if (Application.loadedLevelName == "Level11" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level11" && NoOfHits == MaxCountForLevelCom)
 			{
-				if (this.HealthOfTheTruck)
+				if (HealthOfTheTruck)
 				{
-					this.HealthOfTheTruck.gameObject.SetActive(false);
+					HealthOfTheTruck.gameObject.SetActive(false);
 				}
-				GameObject gameObject3 = GameObject.Find("GameManager");
-				gameObject3.gameObject.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
-				gameObject3.gameObject.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
-				this.ExplosionEffect.gameObject.SetActive(true);
-				this.Car1.gameObject.SetActive(false);
-				this.Car2.gameObject.SetActive(false);
-				this.Car3.gameObject.SetActive(false);
-				this.Car4.gameObject.SetActive(false);
-				this.Car5.gameObject.SetActive(false);
+				GameObject gameManager = GameObject.Find("GameManager");
+				gameManager.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
+				gameManager.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
+				ExplosionEffect.gameObject.SetActive(true);
+				Car1.gameObject.SetActive(false);
+				Car2.gameObject.SetActive(false);
+				Car3.gameObject.SetActive(false);
+				Car4.gameObject.SetActive(false);
+				Car5.gameObject.SetActive(false);
 			}
-			if (Application.loadedLevelName == "Level10" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level10" && NoOfHits == MaxCountForLevelCom)
 			{
-				GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Explosion"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
-				gameObject4.transform.parent = this.Truck.transform;
+				GameObject explosion = Instantiate(Resources.Load("Explosion"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
+				explosion.transform.parent = Truck.transform;
 				// TempBoolForkey1 keeps the key from being reactivated.
-				if (this.KeyObject && this.TempBoolForkey1)
+				if (KeyObject && TempBoolForkey1)
 				{
-					this.KeyObject.gameObject.SetActive(true);
-					this.TempBoolForkey1 = false;
+					KeyObject.gameObject.SetActive(true);
+					TempBoolForkey1 = false;
 				}
 			}
-			if (Application.loadedLevelName == "Level12" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level12" && NoOfHits == MaxCountForLevelCom)
 			{
-				GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("Explosion"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
-				gameObject5.transform.parent = this.Truck.transform;
-				base.Invoke("MakeTruckFalse", 1.5f);
-				if (this.KeyObject && this.TempBoolForkey1)
+				GameObject explosion = Instantiate(Resources.Load("Explosion"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
+				explosion.transform.parent = Truck.transform;
+				Invoke("MakeTruckFalse", 1.5f);
+				if (KeyObject && TempBoolForkey1)
 				{
-					this.KeyObject.gameObject.SetActive(true);
-					this.TempBoolForkey1 = false;
+					KeyObject.gameObject.SetActive(true);
+					TempBoolForkey1 = false;
 				}
 			}
-			if (Application.loadedLevelName == "Level15" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level15" && NoOfHits == MaxCountForLevelCom)
 			{
-				if (this.HealthOfTheTruck)
+				if (HealthOfTheTruck)
 				{
-					this.HealthOfTheTruck.gameObject.SetActive(false);
+					HealthOfTheTruck.gameObject.SetActive(false);
 				}
-				GameObject gameObject6 = GameObject.Find("GameManager");
-				gameObject6.gameObject.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
-				gameObject6.gameObject.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
-				this.HelicopterObj.gameObject.GetComponent<MeshRenderer>().enabled = false;
-				this.HelicopterObj1.gameObject.GetComponent<MeshRenderer>().enabled = false;
-				this.HelicopterObj2.gameObject.GetComponent<MeshRenderer>().enabled = false;
-				this.Explosion.gameObject.SetActive(true);
+				GameObject gameManager = GameObject.Find("GameManager");
+				gameManager.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
+				gameManager.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
+				HelicopterObj.gameObject.GetComponent<MeshRenderer>().enabled = false;
+				HelicopterObj1.gameObject.GetComponent<MeshRenderer>().enabled = false;
+				HelicopterObj2.gameObject.GetComponent<MeshRenderer>().enabled = false;
+				Explosion.gameObject.SetActive(true);
 				// Unlike the other levels, Level15 shows the key without checking TempBoolForkey1.
-				if (this.KeyObject)
+				if (KeyObject)
 				{
-					this.KeyObject.gameObject.SetActive(true);
-					this.TempBoolForkey1 = false;
+					KeyObject.gameObject.SetActive(true);
+					TempBoolForkey1 = false;
 				}
 			}
-			if (Application.loadedLevelName == "Level19" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level19" && NoOfHits == MaxCountForLevelCom)
 			{
-				if (this.HealthOfTheTruck)
+				if (HealthOfTheTruck)
 				{
-					this.HealthOfTheTruck.gameObject.SetActive(false);
+					HealthOfTheTruck.gameObject.SetActive(false);
 				}
-				GameObject gameObject7 = GameObject.Find("GameManager");
-				gameObject7.gameObject.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
-				gameObject7.gameObject.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
-				this.HelicopterObj.gameObject.GetComponent<MeshRenderer>().enabled = false;
-				this.HelicopterObj1.gameObject.SetActive(false);
-				this.Explosion.gameObject.SetActive(true);
-				if (this.KeyObject && this.TempBoolForkey1)
+				GameObject gameManager = GameObject.Find("GameManager");
+				gameManager.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
+				gameManager.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
+				HelicopterObj.gameObject.GetComponent<MeshRenderer>().enabled = false;
+				HelicopterObj1.gameObject.SetActive(false);
+				Explosion.gameObject.SetActive(true);
+				if (KeyObject && TempBoolForkey1)
 				{
-					this.KeyObject.gameObject.SetActive(true);
-					this.TempBoolForkey1 = false;
+					KeyObject.gameObject.SetActive(true);
+					TempBoolForkey1 = false;
 				}
 			}
-			if (Application.loadedLevelName == "Level20" && CountForTruckHit.NoOfHits == this.MaxCountForLevelCom)
+			if (Application.loadedLevelName == "Level20" && NoOfHits == MaxCountForLevelCom)
 			{
-				if (this.HealthOfTheTruck)
+				if (HealthOfTheTruck)
 				{
-					this.HealthOfTheTruck.gameObject.SetActive(false);
+					HealthOfTheTruck.gameObject.SetActive(false);
 				}
-				GameObject gameObject8 = GameObject.Find("GameManager");
-				gameObject8.gameObject.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
-				gameObject8.gameObject.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
-				this.MakeEnemy4Active.gameObject.SetActive(true);
-				this.HelicopterObj.gameObject.GetComponent<MeshRenderer>().enabled = false;
-				this.HelicopterObj1.gameObject.SetActive(false);
-				this.Explosion.gameObject.SetActive(true);
-				if (this.KeyObject && this.TempBoolForkey1)
+				GameObject gameManager = GameObject.Find("GameManager");
+				gameManager.GetComponent<GameManagerScript>().LockObj.gameObject.SetActive(false);
+				gameManager.GetComponent<GameManagerScript>().UnLockObj.gameObject.SetActive(true);
+				MakeEnemy4Active.gameObject.SetActive(true);
+				HelicopterObj.gameObject.GetComponent<MeshRenderer>().enabled = false;
+				HelicopterObj1.gameObject.SetActive(false);
+				Explosion.gameObject.SetActive(true);
+				if (KeyObject && TempBoolForkey1)
 				{
-					this.KeyObject.gameObject.SetActive(true);
-					this.TempBoolForkey1 = false;
+					KeyObject.gameObject.SetActive(true);
+					TempBoolForkey1 = false;
 				}
 			}
 		}

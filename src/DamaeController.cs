@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,24 +9,24 @@ public class DamaeController : MonoBehaviour
 {
 	private void Start()
 	{
-		this.DamageInit();
+		DamageInit();
 	}
 
 	private void OnCollisionEnter(Collision col)
 	{
-		if (this.useDamage && col.gameObject.tag != "Player")
+		if (useDamage && col.gameObject.tag != "Player")
 		{
 			// Keeps the part of the impact velocity that is not along the object's up axis, so
 			// hits from above or below dent less.
-			Vector3 vector = col.relativeVelocity * (1f - Mathf.Abs(Vector3.Dot(base.transform.up, col.contacts[0].normal)));
-			float num = Mathf.Abs(Vector3.Dot(col.contacts[0].normal, vector.normalized));
+			Vector3 impactVelocity = col.relativeVelocity * (1f - Mathf.Abs(Vector3.Dot(transform.up, col.contacts[0].normal)));
+			float cos = Mathf.Abs(Vector3.Dot(col.contacts[0].normal, impactVelocity.normalized));
 			// Dent direction in local space; damageMultiplier 1 scales velocity by 1/50.
-			this.localVector = base.transform.InverseTransformDirection(vector) * (this.damageMultiplier / 50f);
-			for (int i = 0; i < this.deformableMeshFilters.Length; i++)
+			localVector = transform.InverseTransformDirection(impactVelocity) * (damageMultiplier / 50f);
+			for (int i = 0; i < deformableMeshFilters.Length; i++)
 			{
 				// The cosine is divided by the mesh's x scale so larger-scaled meshes move less in
 				// local units.
-				this.DeformMesh(this.deformableMeshFilters[i].mesh, this.originalMeshData[i].meshVerts, col, num / this.deformableMeshFilters[i].transform.lossyScale.x, this.deformableMeshFilters[i].transform, this.rot, this.deformableMeshFilters[i].transform.lossyScale.x);
+				DeformMesh(deformableMeshFilters[i].mesh, originalMeshData[i].meshVerts, col, cos / deformableMeshFilters[i].transform.lossyScale.x, deformableMeshFilters[i].transform, rot, deformableMeshFilters[i].transform.lossyScale.x);
 			}
 		}
 	}
@@ -37,20 +36,20 @@ public class DamaeController : MonoBehaviour
 		Vector3[] vertices = mesh.vertices;
 		foreach (ContactPoint contactPoint in collision.contacts)
 		{
-			Vector3 vector = meshTransform.InverseTransformPoint(contactPoint.point);
+			Vector3 localContact = meshTransform.InverseTransformPoint(contactPoint.point);
 			for (int j = 0; j < vertices.Length; j++)
 			{
-				Vector3 lhs = vector - vertices[j];
-				if (lhs.magnitude < this.damageRadius)
+				Vector3 toContact = localContact - vertices[j];
+				if (toContact.magnitude < damageRadius)
 				{
 					// Falloff is linear: a vertex at half the damageRadius moves half as far, plus
 					// random jitter of randomizeVertices/500.
-					vertices[j] += rot * (this.localVector * (this.damageRadius - (vector - vertices[j]).magnitude) / this.damageRadius * cos + UnityEngine.Random.onUnitSphere * (this.randomizeVertices / 500f));
+					vertices[j] += rot * (localVector * (damageRadius - (localContact - vertices[j]).magnitude) / damageRadius * cos + UnityEngine.Random.onUnitSphere * (randomizeVertices / 500f));
 					// Clamps each vertex to maximumDamage from its original position; 0 or less
 					// disables the clamp.
-					if (this.maximumDamage > 0f && (vertices[j] - originalMesh[j]).magnitude > this.maximumDamage)
+					if (maximumDamage > 0f && (vertices[j] - originalMesh[j]).magnitude > maximumDamage)
 					{
-						vertices[j] = originalMesh[j] + (vertices[j] - originalMesh[j]).normalized * this.maximumDamage;
+						vertices[j] = originalMesh[j] + (vertices[j] - originalMesh[j]).normalized * maximumDamage;
 					}
 				}
 			}
@@ -65,27 +64,26 @@ public class DamaeController : MonoBehaviour
 	public void DamageInit()
 	{
 		// An empty inspector list falls back to every MeshFilter in the children.
-		if (this.deformableMeshFilters.Length == 0)
+		if (deformableMeshFilters.Length == 0)
 		{
-			MeshFilter[] componentsInChildren = base.GetComponentsInChildren<MeshFilter>();
 			List<MeshFilter> list = new List<MeshFilter>();
-			foreach (MeshFilter item in componentsInChildren)
+			foreach (MeshFilter filter in GetComponentsInChildren<MeshFilter>())
 			{
-				list.Add(item);
+				list.Add(filter);
 			}
-			this.deformableMeshFilters = list.ToArray();
+			deformableMeshFilters = list.ToArray();
 		}
-		this.LoadOriginalMeshData();
+		LoadOriginalMeshData();
 	}
 
 	private void LoadOriginalMeshData()
 	{
-		this.originalMeshData = new DamaeController.originalMeshVerts[this.deformableMeshFilters.Length];
-		for (int i = 0; i < this.deformableMeshFilters.Length; i++)
+		originalMeshData = new originalMeshVerts[deformableMeshFilters.Length];
+		for (int i = 0; i < deformableMeshFilters.Length; i++)
 		{
 			// Reading .mesh makes a per-instance copy, so these are the starting vertices for this
 			// object only, used as the damage clamp reference.
-			this.originalMeshData[i].meshVerts = this.deformableMeshFilters[i].mesh.vertices;
+			originalMeshData[i].meshVerts = deformableMeshFilters[i].mesh.vertices;
 		}
 	}
 
@@ -93,7 +91,7 @@ public class DamaeController : MonoBehaviour
 
 	private Vector3[] colliderVerts;
 
-	private DamaeController.originalMeshVerts[] originalMeshData;
+	private originalMeshVerts[] originalMeshData;
 
 	public bool useDamage = true;
 
