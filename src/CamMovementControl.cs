@@ -51,27 +51,27 @@ public class CamMovementControl : MonoBehaviour {
 	void Scroll ()
 	{
 	
-		foreach (Touch G in Input.touches) {
+		foreach (Touch touch in Input.touches) {
 
 		
 
-			if(G.phase == TouchPhase.Began)
+			if(touch.phase == TouchPhase.Began)
 			{
 
 
 				// Both checks must pass, so only touches in the upper-right quarter are tracked,
 				// and a new touch there replaces the tracked finger.
-				if(G.position.x > Screen.width / 2f)
-				{if(G.position.y > Screen.height / 2f)
+				if(touch.position.x > Screen.width / 2f)
+				{if(touch.position.y > Screen.height / 2f)
 					{
 
 
 
 						Touch1.text = "begin";
-						temptouchid = G.fingerId;
+						temptouchid = touch.fingerId;
 				
-						initx = G.position.x;
-						inity = G.position.y;
+						initx = touch.position.x;
+						inity = touch.position.y;
 					
 					
 					}
@@ -79,10 +79,10 @@ public class CamMovementControl : MonoBehaviour {
 
 			}
 
-			 if(G.phase == TouchPhase.Ended || G.phase == TouchPhase.Canceled)
+			 if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 			{
 
-				if(G.fingerId == temptouchid)
+				if(touch.fingerId == temptouchid)
 				{
 
 
@@ -99,19 +99,19 @@ public class CamMovementControl : MonoBehaviour {
 				}
 		
 			}
-			else if(G.fingerId == temptouchid )
+			else if(touch.fingerId == temptouchid )
 			{
 
 				
 				// Every phase of the tracked finger except Ended and Canceled lands here, including the
 				// frame it began, which gives a zero delta. Moving from x 500 to 520 gives offset 3.
-				xdiff = G.position.x - initx;
-				initx = G.position.x;
+				xdiff = touch.position.x - initx;
+				initx = touch.position.x;
 
 				offset = xdiff * 0.15f;
 
-				ydiff =  G.position.y - inity ;
-				inity = G.position.y;
+				ydiff =  touch.position.y - inity ;
+				inity = touch.position.y;
 				offset1 = ydiff * 0.15f;
 
 				Touch1.text = "Moving";

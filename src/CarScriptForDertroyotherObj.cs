@@ -40,7 +40,7 @@ public class CarScriptForDertroyotherObj : MonoBehaviour {
 			// The flag is cleared before the child is shown, so the explosion appears once until
 			// something sets the flag to 1 again.
 			PlayerPrefs.SetInt("HaveTheExplosion" ,0);
-			transform.gameObject.transform.FindChild("Explosion1").gameObject.SetActive(true);
+			transform.FindChild("Explosion1").gameObject.SetActive(true);
 
 		}
 
@@ -54,7 +54,7 @@ public class CarScriptForDertroyotherObj : MonoBehaviour {
         if (PlayerPrefs.GetInt("HaveTheExplosion") == 1)
         {
             PlayerPrefs.SetInt("HaveTheExplosion", 0);
-            transform.gameObject.transform.FindChild("Explosion1").gameObject.SetActive(true);
+            transform.FindChild("Explosion1").gameObject.SetActive(true);
 
         }
 		
@@ -67,10 +67,10 @@ public class CarScriptForDertroyotherObj : MonoBehaviour {
 			if (Coll.gameObject.tag == "Road") {
 				// The first contact gives the spawn point. The decal is then turned 90 degrees
 				// about x to lie flat and raised 0.1 units to sit just above the road.
-				GameObject Temp = Instantiate (Resources.Load ("RoadCrack"), Coll.contacts [0].point, Quaternion.identity) as GameObject;
+				GameObject crack = Instantiate (Resources.Load ("RoadCrack"), Coll.contacts [0].point, Quaternion.identity) as GameObject;
 
-				Temp.transform.eulerAngles = new Vector3 (90, 0, 0);
-				Temp.transform.position = new Vector3 (Temp.transform.position.x, Temp.transform.position.y + 0.1f, Temp.transform.position.z);
+				crack.transform.eulerAngles = new Vector3 (90, 0, 0);
+				crack.transform.position = new Vector3 (crack.transform.position.x, crack.transform.position.y + 0.1f, crack.transform.position.z);
 			}
 		}
 

@@ -715,11 +715,11 @@ public class EnemyController : MonoBehaviour {
 			if (PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("Punch2") || PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("Punch3")
 			    || PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("Punch5")) 
 			{
-				GameObject RightHandEffect = GameObject.Find ("LeftHandEffect");
-				if (RightHandEffect) 
+				GameObject LeftHandEffect = GameObject.Find ("LeftHandEffect");
+				if (LeftHandEffect) 
 				{
 					Debug.Log ("RightHandEffect");
-					Instantiate (Resources.Load ("HitEffect1Flash"), RightHandEffect.transform.position, Quaternion.identity);
+					Instantiate (Resources.Load ("HitEffect1Flash"), LeftHandEffect.transform.position, Quaternion.identity);
 				}
 			}
 		}
@@ -730,10 +730,10 @@ public class EnemyController : MonoBehaviour {
 			if (PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("Kick1") || PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("Kick2")
 			    || PlayerAnimator.GetCurrentAnimatorStateInfo (0).IsName ("Kick3")) 
 			{
-				GameObject RightHandEffect = GameObject.Find ("RightLegEffect");
-				if (RightHandEffect) 
+				GameObject RightLegEffect = GameObject.Find ("RightLegEffect");
+				if (RightLegEffect) 
 				{
-					Instantiate (Resources.Load ("HitEffect1Flash"), RightHandEffect.transform.position, Quaternion.identity);
+					Instantiate (Resources.Load ("HitEffect1Flash"), RightLegEffect.transform.position, Quaternion.identity);
 				}
 			}
 		}

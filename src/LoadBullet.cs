@@ -20,7 +20,7 @@ public class LoadBullet : MonoBehaviour {
 	
 	void InstObj() 
 	{
-		GameObject Obj = Instantiate (Resources.Load ("Bullet"), transform.position, transform.rotation)as GameObject;
+		Instantiate (Resources.Load ("Bullet"), transform.position, transform.rotation);
 	
 		
 	}

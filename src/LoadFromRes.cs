@@ -24,6 +24,6 @@ public class LoadFromRes : MonoBehaviour
 	
 	void Load()
 	{
-	GameObject obj = Instantiate(Resources.Load("StreetProps"),new Vector3(-167.9558f,45.87109f,-80.95264f),Quaternion.identity)as GameObject;
+	Instantiate(Resources.Load("StreetProps"),new Vector3(-167.9558f,45.87109f,-80.95264f),Quaternion.identity);
 	}
 }
