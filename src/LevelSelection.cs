@@ -62,16 +62,16 @@ public class LevelSelection : MonoBehaviour {
 		
 		if (Input.GetMouseButtonUp (0)) {
 			Ray ray;
-			RaycastHit Hit_02;
+			RaycastHit hit;
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			
-			if (Physics.Raycast (ray, out Hit_02)) {
+			if (Physics.Raycast (ray, out hit)) {
 				// i is matched against the name of the object that was hit, so "Level0" maps to
 				// ClickedLevel 0, which matches no branch below. The names are compared to
 				// "Level"+i, not to an array entry.
 				for(int i = 0; i<=AllLevels.Length;i++){
 				
-					if (Hit_02.collider.gameObject.name.Equals ("Level"+i)) {
+					if (hit.collider.gameObject.name.Equals ("Level"+i)) {
 
 						// Played once, for the level that was tapped; PlayClickSound itself
 						// follows the sound setting.
@@ -81,7 +81,7 @@ public class LevelSelection : MonoBehaviour {
 						// played.
 						PlayerPrefs.SetInt("ClickedLevel",i);
 
-						iTween.PunchScale(Hit_02.collider.gameObject,iTween.Hash("x",0.1,"y",0.1,"time",0.5));
+						iTween.PunchScale(hit.collider.gameObject,iTween.Hash("x",0.1,"y",0.1,"time",0.5));
 
 						Debug.DrawRay (ray.origin, ray.direction * 100, Color.red);
 

@@ -21,19 +21,16 @@ public class NewBehaviourScript : MonoBehaviour
     void Resize()
     {
         transform.localScale = new Vector3(1, 1, 1);
-        float theSpritePixelScale = sr.sprite.bounds.size.x;
         float theSpritePixelHeight = sr.sprite.bounds.size.y;
 
-        //find the height and width of the main camera in unity units
+        //find the height of the main camera in unity units
         float screenHeight = Camera.main.orthographicSize * 2;
-        float screenWidth = screenHeight / Screen.height * Screen.width;
 
         //scale vertically so the sprite fills the camera height
         Vector3 newScale = transform.localScale;
-        Vector3 newScale2 = transform.localScale;
         // orthographicSize 5 gives a visible height of 10 units, so a sprite 2.5 units tall gets a
         // y scale of 4; later screen changes aren't applied.
-        newScale2.y = screenHeight / theSpritePixelHeight;
-        transform.localScale = newScale2;
+        newScale.y = screenHeight / theSpritePixelHeight;
+        transform.localScale = newScale;
     }
 }
